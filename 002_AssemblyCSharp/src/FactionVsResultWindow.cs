@@ -1,0 +1,70 @@
+using UnityEngine;
+using Proto;
+using ProtoBuf;
+using AssemblyCSharp;
+
+/// <summary>
+/// Head-to-head result window: two team labels on top, a third below, and a state line.
+/// </summary>
+public class FactionVsResultWindow : Window {
+
+	private UILabel lblTeamName1;
+	private UILabel lblTeamName2;
+	private UILabel lblTeamName3;
+	private UILabel lblState;
+	private FactionVsResultMediator mediator;
+	
+	protected override void OnStart (){
+		initUI();
+		mediator = new FactionVsResultMediator(this);
+		AppFacade.getInstance().RegisterMediator(mediator);
+	}
+	
+	private void initUI(){
+		setSize(556,315);
+		setBGStyle("cellbg1");
+		UICreate.createUISprite(this.content,"defaultBaseboard2",278,-134).SetDimensions(532,237);
+		UICreate.createUISprite(this.content,"defaultBaseboard6",278,-134).SetDimensions(510,217);
+		UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","PK","uiatlas"),280,-120).depth=1;
+		UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","title_bg","uiatlas"),292,15).SetDimensions(416,33);
+		UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","result_1","uiatlas"),290,16);
+		UIAtlasSimpleBg bg2 = UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","title_bg2","uiatlas"),424,-59);
+		bg2.depth=1;
+		bg2.setSize(189,36);
+		// Each name label is a child of its title background, centred at the origin and as wide as
+		// the background.
+		lblTeamName2 = UICreate.createNormalLabel(bg2.gameObject,"",0,0,bg2.w,30,20);
+		lblTeamName2.pivot =UIWidget.Pivot.Center;
+		lblTeamName2.transform.localPosition = new Vector3(0,0,0);
+
+		UIAtlasSimpleBg bg3 = UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","title_bg2","uiatlas"),134,-59);
+		bg3.depth=1;
+		bg3.setSize(189,36);
+		lblTeamName3 = UICreate.createNormalLabel(bg3.gameObject,"",0,0,bg3.w,30,20);
+		lblTeamName3.pivot =UIWidget.Pivot.Center;
+		lblTeamName3.transform.localPosition = new Vector3(0,0,0);
+
+		UIAtlasSimpleBg bg1 = UICreate.createUIAtlasSimpleBg(content,UrlManager.ModuleAtlasPath("factionVS","title_bg2","uiatlas"),284,-201);
+		bg1.depth=1;
+		bg1.setSize(189,36);
+		lblTeamName1 = UICreate.createNormalLabel(bg1.gameObject,"",0,0,bg1.w,30,20);
+		lblTeamName1.pivot =UIWidget.Pivot.Center;
+		lblTeamName1.transform.localPosition = new Vector3(0,0,0);
+
+		lblState = UICreate.createNormalLabel(content,"[00ff00]比赛中....[-]",239,-220,bg1.w,30,20);
+
+	}
+
+	
+
+	/// <summary>
+	/// The incoming result is currently ignored.
+	/// </summary>
+	public void setData(Proto.Proto50101519 data){
+	}
+	
+	public override void destroy (){
+		base.destroy ();
+		AppFacade.getInstance().RemoveMediator("FactionVsResultMediator");
+	}
+}
