@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The start of the client. Start makes the UI roots, connects to the server named in
+/// Resources/setting.json, starts the facade and asks for the role info; Update hands each
+/// received frame to MsgUtil.
+/// </summary>
+public class GameMain : MonoBehaviour
+{
+	private void Start()
+	{
+		MsgUtil.clear();
+
+		GameObject root = new GameObject("UIRoot");
+		DataUtils.getMainUIGo = new GameObject("MainUI");
+		DataUtils.getMainUIGo.transform.parent = root.transform;
+		DataUtils.getWindowUIGo = new GameObject("WindowUI");
+		DataUtils.getWindowUIGo.transform.parent = root.transform;
+
+		Dictionary<string, object> setting = JsonUtil.load("setting.json");
+		ConnectionManager.connect("default", JsonUtil.getString(setting, "host"), JsonUtil.getInt(setting, "port"));
+		AppFacade.startUp();
+
+		MsgUtil.addEventListener("50100001", onRoleInfo);
+		ConnectionManager.getConnection("default").sendMsg(new BaseCmd(10100001));
+	}
+
+	private void Update()
+	{
+		ByteCode code;
+		while (ConnectionManager.getConnection("default").tryReceive(out code))
+			MsgUtil.dispatch(code);
+	}
+
+	private void onRoleInfo(object data)
+	{
+		if (((ByteCode)data).getErrorCode() != 0)
+			return;
+		Proto.Proto50100001 info = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100001)) as Proto.Proto50100001;
+		PlayerDataVo vo = PlayerData.getInstance().data;
+		vo.nickname = info.nickname;
+		vo.sceneId = info.scene_id;
+		vo.vipType = info.vip_type;
+		vo.moneyData.copper = info.copper;
+		vo.moneyData.bind_coppper = info.bind_copper;
+		vo.factionVo.name = info.faction_name;
+	}
+}
