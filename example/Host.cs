@@ -73,7 +73,7 @@ public static class Host
 		return Find(path).GetComponent<UILabel>().text;
 	}
 
-	/// <summary>What the screen shows: every active label with its text, every object that takes a click or a drag.</summary>
+	/// <summary>What the screen shows: every active label with its text, every object that takes a click (and whether a check box is ticked) or a drag.</summary>
 	public static string Screen()
 	{
 		StringBuilder text = new StringBuilder();
@@ -83,7 +83,7 @@ public static class Host
 			if (label != null && label.enabled && label.text != "")
 				text.AppendLine(o.Key + ": " + label.text.Replace("\n", "\\n"));
 			if (Takes(o.Value, "OnClick"))
-				text.AppendLine(o.Key + " [click]");
+				text.AppendLine(o.Key + " [click]" + (o.Value.GetComponent<CheckBox>()?.Selected == true ? " [ticked]" : ""));
 			if (Takes(o.Value, "OnDrag"))
 				text.AppendLine(o.Key + " [drag]");
 		}

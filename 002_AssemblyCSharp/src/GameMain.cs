@@ -3,20 +3,25 @@ using UnityEngine;
 
 /// <summary>
 /// The start of the client. Start makes the UI roots, connects to the server named in
-/// Resources/setting.json, starts the facade and asks for the role info; Update hands each
-/// received frame to MsgUtil.
+/// Resources/setting.json, starts the facade, asks for the role info and shows the main menu;
+/// Update hands each received frame to MsgUtil and runs the timers.
 /// </summary>
 public class GameMain : MonoBehaviour
 {
 	private void Start()
 	{
 		MsgUtil.clear();
+		FrameTimerManager.clear();
 
 		GameObject root = new GameObject("UIRoot");
 		DataUtils.getMainUIGo = new GameObject("MainUI");
 		DataUtils.getMainUIGo.transform.parent = root.transform;
 		DataUtils.getWindowUIGo = new GameObject("WindowUI");
 		DataUtils.getWindowUIGo.transform.parent = root.transform;
+		GameObject mainPanel = UICreate.createGameObject(DataUtils.getMainUIGo);
+		mainPanel.name = "MainPanel";
+		MainPanel.topRight = UICreate.createGameObject(mainPanel, 480, 270);
+		MainPanel.topRight.name = "TopRight";
 
 		Dictionary<string, object> setting = JsonUtil.load("setting.json");
 		ConnectionManager.connect("default", JsonUtil.getString(setting, "host"), JsonUtil.getInt(setting, "port"));
@@ -24,6 +29,12 @@ public class GameMain : MonoBehaviour
 
 		MsgUtil.addEventListener("50100001", onRoleInfo);
 		ConnectionManager.getConnection("default").sendMsg(new BaseCmd(10100001));
+
+		for (int i = 0; i < MenuOpenCommand.menu.Length; i++)
+		{
+			CustomInlayButton icon = MainWinUtil.getInlayIcon(MainPanel.topRight, MenuOpenCommand.menu[i], "icon_" + MenuOpenCommand.menu[i], "click_Mask", MenuOpenCommand.menu[i], 75, 75, -80 * (i % 6) - 60, -90 * (i / 6) - 150);
+			icon.onClick = go => AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(go.name));
+		}
 	}
 
 	private void Update()
@@ -31,6 +42,7 @@ public class GameMain : MonoBehaviour
 		ByteCode code;
 		while (ConnectionManager.getConnection("default").tryReceive(out code))
 			MsgUtil.dispatch(code);
+		FrameTimerManager.tick(Time.deltaTime);
 	}
 
 	private void onRoleInfo(object data)

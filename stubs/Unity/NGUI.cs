@@ -104,10 +104,23 @@ public class UIPanel : UIRect
 	public int startingRenderQueue = 3000;
 }
 
+/// <summary>A text input: its label shows the value.</summary>
 public class UIInput : MonoBehaviour
 {
 	public bool isSelected;
-	public string value = "";
+	public UILabel label;
+	private string text = "";
+
+	public string value
+	{
+		get { return text; }
+		set
+		{
+			text = value ?? "";
+			if (label != null)
+				label.text = text;
+		}
+	}
 }
 
 public class UIEventListener : MonoBehaviour

@@ -340,6 +340,7 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			time += seconds;
+			Time.deltaTime = seconds;
 			for (MonoBehaviour b = NextToStart(); b != null; b = NextToStart())
 			{
 				b.started = true;
@@ -367,6 +368,11 @@ namespace UnityEngine
 		{
 			return behaviours.Where(b => b.started && b.gameObject.activeInHierarchy).ToArray();
 		}
+	}
+
+	public static class Time
+	{
+		public static float deltaTime;
 	}
 
 	public static class Debug

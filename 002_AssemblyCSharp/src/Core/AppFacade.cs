@@ -21,6 +21,7 @@ public class AppFacade : Facade
 	public static void startUp()
 	{
 		AppFacade facade = new AppFacade();
+		facade.RegisterCommand("menuOpen", typeof(MenuOpenCommand));
 
 		facade.RegisterProxy(new FECarProxy());
 		facade.RegisterCommand("s_FEChooseCar", typeof(FECarCommand));
