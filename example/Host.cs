@@ -59,6 +59,11 @@ public static class Host
 		Find(path).GetComponentsInChildren<UIInput>()[0].value = text;
 	}
 
+	public static bool Shows(string path)
+	{
+		return Objects().Any(o => o.Key == path);
+	}
+
 	public static GameObject Find(string path)
 	{
 		GameObject found = Objects().FirstOrDefault(o => o.Key == path).Value;

@@ -57,7 +57,7 @@ public class FECarWindowTests
 			Host.Run(0.1f);
 			Assert.Equal("请先选择一辆镖车", Host.Label("UIRoot/MainUI/OperateAlert"));
 			game.Sync();
-			Assert.Single(game.Server.Received, r => r.StartsWith("10100645"));
+			Assert.Single(game.Requests(), r => r.StartsWith("10100645"));
 		}
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
@@ -30,8 +31,14 @@ public sealed class Game : IDisposable
 
 	public bool Received(string request)
 	{
+		return Requests().Contains(request);
+	}
+
+	/// <summary>The requests the server has received so far.</summary>
+	public string[] Requests()
+	{
 		lock (Server.Received)
-			return Server.Received.Contains(request);
+			return Server.Received.ToArray();
 	}
 
 	/// <summary>Waits until the client has handled everything the server sent before now.</summary>

@@ -22,7 +22,7 @@ public class GameServer
 	private readonly TcpListener listener;
 	private readonly List<NetworkStream> clients = new List<NetworkStream>();
 
-	/// <summary>Each request received, decoded, e.g. "10100645 type=1".</summary>
+	/// <summary>Each request received and answered, decoded, e.g. "10100645 type=1".</summary>
 	public readonly List<string> Received = new List<string>();
 
 	public GameServer(string repliesJson, int port = 0)
@@ -92,8 +92,6 @@ public class GameServer
 				int cmd = BinaryPrimitives.ReadInt32BigEndian(frame);
 				string line = Decode(cmd, frame[4..]);
 				Console.WriteLine(line);
-				lock (Received)
-					Received.Add(line);
 				JsonElement answers;
 				IEnumerable<JsonElement> messages = replies.TryGetProperty(cmd.ToString(), out answers)
 					? answers.EnumerateArray()
@@ -104,6 +102,8 @@ public class GameServer
 						byte[] reply = Encode(message);
 						stream.Write(reply, 0, reply.Length);
 					}
+				lock (Received)
+					Received.Add(line);
 			}
 		}
 		catch (Exception)

@@ -42,8 +42,7 @@ namespace UnityEngine
 		{
 			if (!obj)
 				return;
-			GameObject go = obj as GameObject;
-			if (go != null)
+			if (obj is GameObject go)
 			{
 				foreach (Transform child in go.transform.children.ToArray())
 					Destroy(child.gameObject);
@@ -57,8 +56,7 @@ namespace UnityEngine
 			Component component = (Component)obj;
 			component.gameObject.components.Remove(component);
 			component.destroyed = true;
-			MonoBehaviour behaviour = component as MonoBehaviour;
-			if (behaviour != null)
+			if (component is MonoBehaviour behaviour)
 			{
 				Loop.behaviours.Remove(behaviour);
 				behaviour.Call("OnDestroy");
@@ -302,26 +300,33 @@ namespace UnityEngine
 			return timers.Where(t => t.due <= Loop.time).OrderBy(t => t.due).FirstOrDefault();
 		}
 
+		private static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
+
 		/// <summary>Calls the most derived method of that name, public or not, taking the value or nothing.</summary>
 		internal void Call(string methodName, object value = null)
 		{
-			for (Type type = GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+			MethodInfo[] found;
+			if (!methods.TryGetValue((GetType(), methodName), out found))
 			{
-				foreach (MethodInfo m in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				List<MethodInfo> list = new List<MethodInfo>();
+				for (Type type = GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+					list.AddRange(type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == methodName && m.GetParameters().Length <= 1));
+				methods[(GetType(), methodName)] = found = list.ToArray();
+			}
+			foreach (MethodInfo m in found)
+			{
+				ParameterInfo[] p = m.GetParameters();
+				if (p.Length == 1 && (value == null || !p[0].ParameterType.IsInstanceOfType(value)))
+					continue;
+				try
 				{
-					ParameterInfo[] p = m.GetParameters();
-					if (m.Name != methodName || p.Length > 1 || (p.Length == 1 && (value == null || !p[0].ParameterType.IsInstanceOfType(value))))
-						continue;
-					try
-					{
-						m.Invoke(this, p.Length == 0 ? null : new[] { value });
-					}
-					catch (TargetInvocationException e)
-					{
-						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-					}
-					return;
+					m.Invoke(this, p.Length == 0 ? null : new[] { value });
 				}
+				catch (TargetInvocationException e)
+				{
+					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				}
+				return;
 			}
 		}
 	}
@@ -341,7 +346,7 @@ namespace UnityEngine
 		{
 			time += seconds;
 			Time.deltaTime = seconds;
-			for (MonoBehaviour b = NextToStart(); b != null; b = NextToStart())
+			for (MonoBehaviour b = NextToStart(); b is not null; b = NextToStart())
 			{
 				b.started = true;
 				b.Call("Start");

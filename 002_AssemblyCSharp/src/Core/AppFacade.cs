@@ -21,12 +21,19 @@ public class AppFacade : Facade
 	public static void startUp()
 	{
 		AppFacade facade = new AppFacade();
-		facade.RegisterCommand("menuOpen", typeof(MenuOpenCommand));
+		facade.registerCommand(typeof(MenuOpenCommand), "menuOpen");
 
 		facade.RegisterProxy(new FECarProxy());
-		facade.RegisterCommand("s_FEChooseCar", typeof(FECarCommand));
-		facade.RegisterCommand("s_FECarInfo", typeof(FECarCommand));
-		facade.RegisterCommand("s_FECarPositionInfo", typeof(FECarCommand));
-		facade.RegisterCommand("s_FactionExpressEnter", typeof(FECarCommand));
+		facade.registerCommand(typeof(FECarCommand), "s_FEChooseCar", "s_FECarInfo", "s_FECarPositionInfo", "s_FactionExpressEnter");
+
+		facade.RegisterProxy(new FactionProxy());
+		facade.registerCommand(typeof(FactionCommand), "sFactionInfo", "sFactionMemberList", "sFactionLog", "sFactionAudit", "sAcceptFactionAudit", "sRejectFactionAudit",
+			"sRecruitFaction", "sExitFaction", "sEditFactionIntro", "sGetFactionFightingState", "sFactionHegemonyRank", "sOtherFactionList");
+	}
+
+	private void registerCommand(System.Type command, params string[] notificationNames)
+	{
+		foreach (string name in notificationNames)
+			RegisterCommand(name, command);
 	}
 }

@@ -14,10 +14,11 @@ public class MenuOpenCommand : SimpleCommand
 	{
 		{ "factionExpressChoose", p => FECarChooseView.GetInstance().Show() },
 		{ "factionExpressCarWindow", p => PopupUtil.open<FECarWindow>(p) },
+		{ "faction", p => PopupUtil.open<FactionWindow>(p) },
 	};
 
 	/// <summary>The modules nothing in the client opens itself: the main menu has an icon for each.</summary>
-	public static readonly string[] menu = { "factionExpressChoose" };
+	public static readonly string[] menu = { "factionExpressChoose", "faction" };
 
 	public override void Execute(INotification notification)
 	{
