@@ -164,7 +164,7 @@ public class FactionTests
 		}
 	}
 
-	private const string Requests = ", \"10200004\": [{\"id\": 50200004, \"page_now\": 1, \"total_pages\": 2, \"apply_list\": [{\"id\": 101, \"vip\": 3, \"name\": \"Dara\", \"lv\": 2035, \"fighting\": 52000, \"online\": 1}, {\"id\": 102, \"name\": \"Eli\", \"lv\": 35, \"fighting\": 18000}]}]";
+	private const string Requests = ", \"10200004\": [{\"id\": 50200004, \"page_now\": 1, \"total_pages\": 2, \"apply_list\": [{\"id\": 101, \"vip\": 3, \"name\": \"Dara\", \"lv\": 2035, \"fighting\": 52000, \"online\": 1}, {\"id\": 102, \"name\": \"Eli\", \"lv\": 35, \"fighting\": 18000}]}], \"10200004 page=2\": []";
 
 	private static string Row(int i, string label)
 	{
@@ -198,10 +198,12 @@ public class FactionTests
 
 			Assert.True(Host.Until(() => game.Requests().Count(r => r == "10200004 page=1") == 4));
 			game.Sync();
+			Host.Drag(Audit + "dragList", 100);
+			Assert.True(Host.Until(() => game.Received("10200004 page=2")));
 			game.Server.Push("{\"id\": 50200005}");
 			game.Sync();
 			Assert.False(Host.Shows(Audit + "dragList/item0"));
-			Assert.True(Host.Until(() => game.Requests().Count(r => r == "10200004 page=1") == 5));
+			Assert.True(Host.Until(() => game.Requests().Count(r => r == "10200004 page=2") == 2));
 		}
 	}
 

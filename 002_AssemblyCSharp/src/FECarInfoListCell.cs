@@ -29,6 +29,7 @@ class FECarInfoListCell : DragListCell
         boadSprite.GetComponent <UISprite>().SetDimensions(540f, 40f);
 
         boadSprite.name = "boadSprite";
+        gameObject.AddComponent<BoxCollider>().size = new Vector3(540, 40, 0);
 
         rankLabel = UICreate.createLabel(gameObject, "", 0, 0);
         rankLabel.transform.localPosition = new Vector3(-64, 19, 0);
@@ -78,5 +79,15 @@ class FECarInfoListCell : DragListCell
         nameLabel.text = infovo.item_name;
         pointLabel.text = "" + infovo.item_resource;
         
+    }
+
+    /// <summary>
+    /// Picks the row's guild, so the cart position reply walks the player to that guild's cart.
+    /// </summary>
+    private void OnClick()
+    {
+        FactionExpressUtil.ClickRankRoad = true;
+        FactionExpressUtil.factionName = (data as FECarInfoListVO).item_name;
+        AppFacade.getInstance().SendNotification("s_FECarPositionInfo");
     }
 }

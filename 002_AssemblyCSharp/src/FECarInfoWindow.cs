@@ -96,7 +96,7 @@ class FECarInfoWindow : Window
     }
     private void findButtonClick(GameObject obj)
     {
-        AppFacade.getInstance().SendNotification("s_FECarPosition");
+        AppFacade.getInstance().SendNotification("s_FECarPositionInfo");
     }
 
     private void txtButtonClick(GameObject obj)

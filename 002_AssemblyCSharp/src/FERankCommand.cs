@@ -16,5 +16,11 @@ public class FERankCommand : SimpleCommand
         }
         string name = notification.Name;
         object body = notification.Body;
+        switch (name)
+        {
+            case "s_FERankInfo":
+                proxy.sFERankInfo((int)body);
+                break;
+        }
     }
 }

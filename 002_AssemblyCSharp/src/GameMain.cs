@@ -22,10 +22,13 @@ public class GameMain : MonoBehaviour
 		mainPanel.name = "MainPanel";
 		MainPanel.topRight = UICreate.createGameObject(mainPanel, 480, 270);
 		MainPanel.topRight.name = "TopRight";
+		GameObject smallMap = UICreate.createGameObject(MainPanel.topRight, -130, -90);
+		smallMap.name = "SmallMap";
 
 		Dictionary<string, object> setting = JsonUtil.load("setting.json");
 		ConnectionManager.connect("default", JsonUtil.getString(setting, "host"), JsonUtil.getInt(setting, "port"));
 		AppFacade.startUp();
+		AppFacade.getInstance().RegisterMediator(new SmallMapMediator(smallMap));
 
 		MsgUtil.addEventListener("50100001", onRoleInfo);
 		ConnectionManager.getConnection("default").sendMsg(new BaseCmd(10100001));

@@ -1,6 +1,7 @@
 // Stand-in for the game server, which is not rebuilt. It speaks the client's frames on 127.0.0.1,
 // decodes each request with the project's own Proto classes and prints it, and answers from a
-// replies table: for each request id, the messages to send back in order, each an object with
+// replies table: for each request, by its decoded line ("10400322 page=2") or else by its id, the
+// messages to send back in order, each an object with
 // "id", an optional "error" and the message's field values, encoded with the same Proto classes.
 // A request missing from the table gets its 5... reply with error 0 and an empty body.
 using System;
@@ -93,7 +94,7 @@ public class GameServer
 				string line = Decode(cmd, frame[4..]);
 				Console.WriteLine(line);
 				JsonElement answers;
-				IEnumerable<JsonElement> messages = replies.TryGetProperty(cmd.ToString(), out answers)
+				IEnumerable<JsonElement> messages = replies.TryGetProperty(line, out answers) || replies.TryGetProperty(cmd.ToString(), out answers)
 					? answers.EnumerateArray()
 					: new[] { JsonDocument.Parse("{\"id\": 5" + cmd.ToString().Substring(1) + "}").RootElement };
 				lock (clients)

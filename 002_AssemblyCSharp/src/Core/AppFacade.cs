@@ -25,6 +25,8 @@ public class AppFacade : Facade
 
 		facade.RegisterProxy(new FECarProxy());
 		facade.registerCommand(typeof(FECarCommand), "s_FEChooseCar", "s_FECarInfo", "s_FECarPositionInfo", "s_FactionExpressEnter");
+		facade.RegisterProxy(new FERankProxy());
+		facade.registerCommand(typeof(FERankCommand), "s_FERankInfo");
 
 		facade.RegisterProxy(new FactionProxy());
 		facade.registerCommand(typeof(FactionCommand), "sFactionInfo", "sFactionMemberList", "sFactionLog", "sFactionAudit", "sAcceptFactionAudit", "sRejectFactionAudit",

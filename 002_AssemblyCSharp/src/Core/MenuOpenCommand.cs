@@ -14,11 +14,12 @@ public class MenuOpenCommand : SimpleCommand
 	{
 		{ "factionExpressChoose", p => FECarChooseView.GetInstance().Show() },
 		{ "factionExpressCarWindow", p => PopupUtil.open<FECarWindow>(p) },
+		{ "factionExpressRank", p => PopupUtil.open<FECarInfoWindow>(p) },
 		{ "faction", p => PopupUtil.open<FactionWindow>(p) },
 	};
 
 	/// <summary>The modules nothing in the client opens itself: the main menu has an icon for each.</summary>
-	public static readonly string[] menu = { "factionExpressChoose", "faction" };
+	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction" };
 
 	public override void Execute(INotification notification)
 	{

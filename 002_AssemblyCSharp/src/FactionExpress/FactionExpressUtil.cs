@@ -7,6 +7,15 @@ public class FactionExpressUtil
 	/// <summary>Set when the player picked a guild in the ranking to walk to its cart.</summary>
 	public static bool ClickRankRoad;
 	public static string factionName = "";
+	/// <summary>The ranking page shown last, and the last page there is.</summary>
+	public static int currPage;
+	public static int allPage;
+
+	/// <summary>The page that many pages after the current one.</summary>
+	public static int CalcPageNum(int delta)
+	{
+		return currPage + delta;
+	}
 
 	private static object carConfig(FactionExpressCarType type, string key)
 	{
