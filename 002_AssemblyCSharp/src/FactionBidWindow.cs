@@ -87,8 +87,17 @@ public class FactionBidWindow:Window
 		btnBid.onClick=this.onBid;
 	}
 	
+	/// <summary>
+	/// The first team's info fills the first cell, the next one the second.
+	/// </summary>
 	public void setData(Proto.Proto50101510 data){
-		
+		if(data1==null){
+			data1=data;
+			cell1.setData(data);
+		}else{
+			data2=data;
+			cell2.setData(data);
+		}
 	}
 
 	/// <summary>
@@ -112,8 +121,10 @@ public class FactionBidWindow:Window
 	}
 	
 	private void onClick(GameObject g){
-		// Moves the team highlight onto the clicked cell.
+		// Moves the team highlight onto the clicked cell, whose team the bet goes on.
 		select_bg.transform.localPosition=g.transform.localPosition;
+		Proto.Proto50101510 team=g==cell1.gameObject?data1:g==cell2.gameObject?data2:null;
+		if(team!=null)selectTeam=team.team_id;
 	}
 
 	private void onSelect(GameObject g){
@@ -167,6 +178,12 @@ public class FactionBidWindow:Window
 			lblName=UICreate.createNormalLabel(gameObject,"仙盟名称:",-102,29,200,30,20);
 			lblBattle=UICreate.createNormalLabel(gameObject,"总战力:",-82,7,200,30,20);
 			lblServerName=UICreate.createNormalLabel(gameObject,"服务器:",-82,-15,200,30,20);
+		}
+
+		public void setData(Proto.Proto50101510 data){
+			lblName.text="仙盟名称:"+data.team_name;
+			lblBattle.text="总战力:"+data.team_force;
+			lblServerName.text="服务器:"+data.server_name;
 		}
 	}
 }

@@ -32,7 +32,7 @@ public class FactionMemberResultCell : MonoBehaviour {
 			// scaling.
 			lblHp=UICreate.createNormalLabel(gameObject,string.Format("剩余血量比:{0}%",FactionVSData.combatResultData.win_left_blood),55,-25,200,30,20);
 		}else{
-			teamIcon=UICreate.createUIAtlasSimpleBg(gameObject,UrlManager.ModuleAtlasPath("factionVS","team_"+(FactionVSData.combatResultData.win_team_icon+1),"uiatlas"));
+			teamIcon=UICreate.createUIAtlasSimpleBg(gameObject,UrlManager.ModuleAtlasPath("factionVS","team_"+(FactionVSData.combatResultData.loss_team_icon+1),"uiatlas"));
 			teamIcon.depth=2;
 			lblName=UICreate.createNormalLabel(gameObject,"战队:"+FactionVSData.combatResultData.loss_team_name,55,44,200,30,20);
 			lblBattle=UICreate.createNormalLabel(gameObject,"平均战力:"+FactionVSData.combatResultData.loss_team_force,55,20,200,30,20);

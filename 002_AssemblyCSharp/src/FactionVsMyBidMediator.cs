@@ -34,8 +34,8 @@ public class FactionVsMyBidMediator : Mediator{
 		string name = notification.Name;
 		object body = notification.Body;
 		switch(name){
-		// The reply is received but not yet passed to the view.
 		case "rPeakMyBidInfo":
+			view.setData(new List<object>(body as IEnumerable<object>));
 			break;
 		}
 	}

@@ -46,8 +46,8 @@ public class FactionVsMyBidWindow : Window {
 		AppFacade.getInstance().SendNotification("sPeakMyBidInfo");
 	}
 
-	public void setData(){
-
+	public void setData(System.Collections.Generic.List<object> list){
+		lstRound.setListData(list);
 	}
 
     public  override void destroy (){

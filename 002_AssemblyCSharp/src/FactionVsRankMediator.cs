@@ -33,8 +33,8 @@ public class FactionVsRankMediator : Mediator{
 		string name = notification.Name;
 		object body = notification.Body;
 		switch(name){
-		// The ranking reply is received but not yet forwarded to the view.
 		case "rPeakWorthRank":
+			view.setData(new List<object>(body as IEnumerable<object>));
 			break;
 			
 		}

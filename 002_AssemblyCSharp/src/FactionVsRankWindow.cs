@@ -36,7 +36,7 @@ public class FactionVsRankWindow : Window {
 
 
 		lstRank = new DragList(this.gameObject,new Vector4(0,-141,565,321),DragList.Horizontal,"dragList");
-		lstRank.setCell<RankListCell>(32,562,1,1,0,0);
+		lstRank.setCell<FactionRankListCell>(32,562,1,1,0,0);
 		lstRank.setLocation(308,-134);
 		// When scrolled to the end, the list calls refreshCallBack to ask for the next page.
 		lstRank.isNeedToLoadNextData = true;
@@ -49,8 +49,12 @@ public class FactionVsRankWindow : Window {
 
 	}
 
-	public void setData(){
-
+	/// <summary>
+	/// The first reply fills the list; each later one is the next page, added under it.
+	/// </summary>
+	public void setData(System.Collections.Generic.List<object> list){
+		if (lstRank.getTileList.items.Count == 0) lstRank.setListData(list);
+		else lstRank.addNewData(list);
 	}
 
 	public void refreshCallBack(){

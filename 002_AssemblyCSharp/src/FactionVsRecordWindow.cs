@@ -42,12 +42,7 @@ public class FactionVsRecordWindow : Window {
 		lblRecord.setLocation(308,-140);
 		lblRecord.depth = PopupUtil.z + 1;
 
-
-		//测试
-		List<object> list = new List<object>();
-		// Fills the list with 20 placeholder entries until the server data replaces them.
-		for (int i = 0; i < 20;i++)list.Add (i);
-		lblRecord.setListData(list);
+		AppFacade.getInstance().SendNotification("sPeakMyRecord");
 	}
 
 	/// <summary>

@@ -12,6 +12,7 @@ public class FactionVsResultWindow : Window {
 	private UILabel lblTeamName2;
 	private UILabel lblTeamName3;
 	private UILabel lblState;
+	private DragList lstRound;
 	private FactionVsResultMediator mediator;
 	
 	protected override void OnStart (){
@@ -53,14 +54,30 @@ public class FactionVsResultWindow : Window {
 
 		lblState = UICreate.createNormalLabel(content,"[00ff00]比赛中....[-]",239,-220,bg1.w,30,20);
 
+		lstRound = new DragList(content,new Vector4(20,-250,520,60),DragList.Horizontal,"dragList");
+		lstRound.setCell<FactionRoundListCell>(32,520,1,1,0,0);
+		// The result push leaves the last fight's two sides for this window.
+		if(FactionVSData.combatResultData != null){
+			UICreate.create<FactionMemberResultCell>(content,60,-130).isWin = true;
+			UICreate.create<FactionMemberResultCell>(content,380,-130);
+		}
 	}
 
 	
 
 	/// <summary>
-	/// The incoming result is currently ignored.
+	/// Shows both teams, the winner below, the state, and the round and each of its games as rows.
 	/// </summary>
 	public void setData(Proto.Proto50101519 data){
+		lblTeamName3.text = data.left_team_name;
+		lblTeamName2.text = data.right_team_name;
+		lblTeamName1.text = data.win_team_name;
+		lblState.text = data.fight_result == 2 ? "[ff0000]比赛结束[-]" : "[00ff00]比赛中....[-]";
+		System.Collections.Generic.List<object> rows = new System.Collections.Generic.List<object>();
+		rows.Add(new System.Collections.Generic.Dictionary<string,object>{{"promot_turns",data.promot_turns},{"fight_result",data.fight_result}});
+		foreach (ProtoCombatRound round in data.round_list)
+			rows.Add(new System.Collections.Generic.Dictionary<string,object>{{"turns",round.turns},{"leftResult",round.left_result==1},{"result",round.result}});
+		lstRound.setListData(rows);
 	}
 	
 	public override void destroy (){

@@ -24,11 +24,13 @@ public class GameMain : MonoBehaviour
 		MainPanel.topRight.name = "TopRight";
 		GameObject smallMap = UICreate.createGameObject(MainPanel.topRight, -130, -90);
 		smallMap.name = "SmallMap";
+		IconPanel icons = UICreate.create<IconPanel>(mainPanel, 300, 270);
 
 		Dictionary<string, object> setting = JsonUtil.load("setting.json");
 		ConnectionManager.connect("default", JsonUtil.getString(setting, "host"), JsonUtil.getInt(setting, "port"));
 		AppFacade.startUp();
 		AppFacade.getInstance().RegisterMediator(new SmallMapMediator(smallMap));
+		AppFacade.getInstance().RegisterMediator(new IconMediator(icons));
 
 		MsgUtil.addEventListener("50100001", onRoleInfo);
 		ConnectionManager.getConnection("default").sendMsg(new BaseCmd(10100001));

@@ -40,7 +40,11 @@ namespace AssemblyCSharp
 
 		protected override void setData (System.Object obj)
 		{
-
+			Proto.ProtoWorthRanker ranker = obj as Proto.ProtoWorthRanker;
+			lblNo.text = ranker.rank.ToString();
+			lblName.text = ranker.team_name;
+			lblBattle.text = ranker.team_force.ToString();
+			lblScore.text = ranker.worth.ToString();
 		}
 	}
 }

@@ -31,13 +31,14 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// The text here is fixed, and obj is not read.
+		/// Shows one record entry: its round, the opponent and the result.
 		/// </summary>
 		protected override void setData (System.Object obj)
 		{
-			lblRound.text="决赛";
-			lblName.text="S2_今晚打老虎";
-			lblResult.text="进行中...";
+			Proto.ProtoMilitaryExploit entry = obj as Proto.ProtoMilitaryExploit;
+			lblRound.text=FactionVSData.roundName(entry.promot_turns);
+			lblName.text=entry.enemy_name;
+			lblResult.text=entry.result==0?"进行中...":entry.result==1?"胜":"负";
 
 		}
 	}

@@ -81,6 +81,7 @@ namespace AssemblyCSharp
 			if(((ByteCode)data).getErrorCode() != 0) return;
 			
 			Proto50101501 res = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto50101501)) as Proto50101501;
+			FactionVSData.isEnroll = res.is_enroll == 1;
 			SendNotification ("rPeakMyTeamInfo", res);
 		}
 

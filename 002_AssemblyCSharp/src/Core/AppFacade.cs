@@ -31,6 +31,9 @@ public class AppFacade : Facade
 		facade.RegisterProxy(new FactionProxy());
 		facade.registerCommand(typeof(FactionCommand), "sFactionInfo", "sFactionMemberList", "sFactionLog", "sFactionAudit", "sAcceptFactionAudit", "sRejectFactionAudit",
 			"sRecruitFaction", "sExitFaction", "sEditFactionIntro", "sGetFactionFightingState", "sFactionHegemonyRank", "sOtherFactionList");
+
+		facade.RegisterProxy(new AssemblyCSharp.FactionVSProxy());
+		facade.registerCommand(typeof(FactionVSCommand), "sPeakMyBidInfo", "sPeakWorthRank", "sPeakBid", "sPeakBidTurns", "sPeakMyRecord", "sPeakRequestList", "sPeakResponseJoinTeam", "sPeakInvite");
 	}
 
 	private void registerCommand(System.Type command, params string[] notificationNames)

@@ -16,10 +16,31 @@ public class MenuOpenCommand : SimpleCommand
 		{ "factionExpressCarWindow", p => PopupUtil.open<FECarWindow>(p) },
 		{ "factionExpressRank", p => PopupUtil.open<FECarInfoWindow>(p) },
 		{ "faction", p => PopupUtil.open<FactionWindow>(p) },
+		{ "peakVS", p => PopupUtil.open<FactionVSWindow>(p) },
+		{ "peakVsBid", p => PopupUtil.open<FactionBidWindow>(p) },
+		{ "peakVsMyBid", p => PopupUtil.open<FactionVsMyBidWindow>(p) },
+		{ "peakVsRank", p => PopupUtil.open<FactionVsRankWindow>(p) },
+		{ "peakVsRecord", p => PopupUtil.open<FactionVsRecordWindow>(p) },
+		{ "peakVsRequest", p => PopupUtil.open<FactionVsRequestWindow>(p) },
+		{ "peakVsCombatInfo", p => PopupUtil.open<FactionVsCombatWindow>(p) },
+		{ "peakVsResult", p => PopupUtil.open<FactionVsResultWindow>(p) },
+		{ "peakVsRaceResult", p => PopupUtil.open<FactionRaceResultWindow>(p) },
+		{ "peakVsOtherFaction", p => PopupUtil.open<OtherFactionInfoWindow>(p) },
+		{ "peakVsInfo", p => openPanel(FactionVsInfoPanel.instance) },
+		{ "peakVsEliminate", p => openPanel(FactionVsEliminatePanel.instance) },
+		{ "peakVsPromot", p => openPanel(FactionVsPromotPanel.instance) },
 	};
 
 	/// <summary>The modules nothing in the client opens itself: the main menu has an icon for each.</summary>
-	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction" };
+	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
+		"peakVsBid", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction" };
+
+	/// <summary>A side panel of the main screen, unless it is open.</summary>
+	private static void openPanel<T>(T open) where T : MonoBehaviour
+	{
+		if (open == null)
+			UICreate.create<T>(DataUtils.getMainUIGo, -380, 0);
+	}
 
 	public override void Execute(INotification notification)
 	{

@@ -1,0 +1,46 @@
+using System;
+
+namespace Proto
+{
+	public class Proto10101508 : ProtoMessage, System.IDisposable, IObjectInPool
+	{
+		public void reset()
+		{
+			ProtoField field_teamer_id = m_field_list[0];
+			field_teamer_id.field_type = 2ul;
+			field_teamer_id.int64_value = 0L;
+			teamer_id = 0L;
+		}
+
+		public Proto10101508()
+		{
+			m_field_size = 1;
+			init_fields();
+			reset();
+		}
+
+		public void Dispose()
+		{
+			ProtoFactory.Instance().recycle_instance("Proto10101508", this);
+		}
+
+		public override void Serialize(ProtoWriterStream stream)
+		{
+			m_field_list[0].int64_value = teamer_id;
+
+			serialize_stream(stream);
+		}
+
+		public override void Deserialize(ProtoReaderStream stream)
+		{
+			reset();
+			unserialize_stream(stream);
+			ProtoField field;
+
+			field = m_field_list[0];
+			teamer_id = field.int64_value;
+		}
+
+		public long teamer_id;
+	}
+}
