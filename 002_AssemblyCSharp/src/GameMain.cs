@@ -38,7 +38,8 @@ public class GameMain : MonoBehaviour
 		for (int i = 0; i < MenuOpenCommand.menu.Length; i++)
 		{
 			CustomInlayButton icon = MainWinUtil.getInlayIcon(MainPanel.topRight, MenuOpenCommand.menu[i], "icon_" + MenuOpenCommand.menu[i], "click_Mask", MenuOpenCommand.menu[i], 75, 75, -80 * (i % 6) - 60, -90 * (i / 6) - 150);
-			icon.onClick = go => AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(go.name));
+			// The menu opens each module for the player, whose role id goes with it.
+			icon.onClick = go => AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam(go.name, 0, 0, PlayerData.getInstance().data.roleId));
 		}
 	}
 
@@ -56,6 +57,7 @@ public class GameMain : MonoBehaviour
 			return;
 		Proto.Proto50100001 info = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100001)) as Proto.Proto50100001;
 		PlayerDataVo vo = PlayerData.getInstance().data;
+		vo.roleId = info.role_id;
 		vo.nickname = info.nickname;
 		vo.sceneId = info.scene_id;
 		vo.vipType = info.vip_type;

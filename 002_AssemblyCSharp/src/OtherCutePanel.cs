@@ -32,7 +32,7 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
     UILabel lifeSoulText;
 
     DragList petsskilldraglist;
-    List<PetSkillCell> petskillList;
+    List<PetSkillCell2> petskillList;
 
     UILabel aptitudeLab;
     UILabel growUpLab;

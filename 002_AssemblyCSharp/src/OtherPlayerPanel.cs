@@ -904,8 +904,8 @@ public class MailItemPool : MonoBehaviour
     public static GameObject getMailPrefabs()
     {
         // The container and the list are created on first request and parented under the window UI
-        // root.
-        if (pooledObjects == null)
+        // root, and again when a new start has replaced that root and the container with it.
+        if (containerObject == null)
         {
 			isHaveCreate = true;
 

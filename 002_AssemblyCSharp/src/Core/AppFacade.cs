@@ -33,6 +33,11 @@ public class AppFacade : Facade
 			"sRecruitFaction", "sExitFaction", "sEditFactionIntro", "sGetFactionFightingState", "sFactionHegemonyRank", "sOtherFactionList");
 
 		facade.RegisterProxy(new AssemblyCSharp.FactionVSProxy());
+		facade.RegisterProxy(new OtherPlayerInforProxy());
+		facade.registerCommand(typeof(otherPlayerInfoCommand), "sGetOtherInfo", "sOtherPetMountInfo");
+		facade.RegisterProxy(new MailProxy());
+		facade.registerCommand(typeof(MailCommand), "sMailList", "sMailDetailInfo", "sSubmitAllAttachment", "sSubmitAttachment", "sDeleteMail", "sSendMail");
+
 		facade.registerCommand(typeof(FactionVSCommand), "sPeakMyBidInfo", "sPeakWorthRank", "sPeakBid", "sPeakBidTurns", "sPeakMyRecord", "sPeakRequestList", "sPeakResponseJoinTeam", "sPeakInvite");
 	}
 

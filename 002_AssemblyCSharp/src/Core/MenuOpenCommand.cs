@@ -26,6 +26,8 @@ public class MenuOpenCommand : SimpleCommand
 		{ "peakVsResult", p => PopupUtil.open<FactionVsResultWindow>(p) },
 		{ "peakVsRaceResult", p => PopupUtil.open<FactionRaceResultWindow>(p) },
 		{ "peakVsOtherFaction", p => PopupUtil.open<OtherFactionInfoWindow>(p) },
+		{ "otherPlayer", p => PopupUtil.open<OtherPlayerWindow>(p) },
+		{ "mail", p => PopupUtil.open<MailWindow>(p) },
 		{ "peakVsInfo", p => openPanel(FactionVsInfoPanel.instance) },
 		{ "peakVsEliminate", p => openPanel(FactionVsEliminatePanel.instance) },
 		{ "peakVsPromot", p => openPanel(FactionVsPromotPanel.instance) },
@@ -33,7 +35,7 @@ public class MenuOpenCommand : SimpleCommand
 
 	/// <summary>The modules nothing in the client opens itself: the main menu has an icon for each.</summary>
 	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
-		"peakVsBid", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction" };
+		"peakVsBid", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction", "otherPlayer", "mail" };
 
 	/// <summary>A side panel of the main screen, unless it is open.</summary>
 	private static void openPanel<T>(T open) where T : MonoBehaviour

@@ -17,6 +17,7 @@ public class PlayerData
 
 public class PlayerDataVo
 {
+	public long roleId;
 	public string nickname = "";
 	public int sceneId;
 	public long vipType;
