@@ -58,6 +58,9 @@ public class FECarInfoWindowTests
 			Assert.True(Host.Until(() => Host.Shows(Window + "dragList/item2/nameLabel") && Host.Label(Window + "dragList/item2/nameLabel") == "Silver Oaks"));
 			Assert.True(game.Received("10400322 page=2"));
 			Assert.Equal("Iron Wolves", Host.Label(Window + "dragList/item0/nameLabel"));
+			Assert.Equal("活动剩余时间: 00:00:05", Host.Label(Window + "TimeLal"));
+			Host.Run(1.1f);
+			Assert.Equal("活动剩余时间: 00:00:04", Host.Label(Window + "TimeLal"));
 
 			Host.Drag(Window + "dragList", 100);
 			Assert.Equal("已经是最后一页了", Host.Label("UIRoot/MainUI/OperateAlert"));

@@ -234,20 +234,17 @@ public class FactionTests
 			Assert.DoesNotContain(new[] { "oneBtn", "ignoreBtn", "autoAcceptBtn", "dragList/item0/manBtn" }, b => Host.Shows(Audit + b));
 		using (OpenRequests(1))
 		{
-			int windows = DataUtilsWindows();
+			Recorder menu = new Recorder("menuOpen");
+			int windows = DataUtils.getWindowUIGo.transform.childCount;
 			Host.Click(Audit + "autoAcceptBtn");
 			Host.Run(0.1f);
-			Assert.Equal(windows, DataUtilsWindows());
+			Assert.Equal("FactionAutoAcceptWindow", ((ModuleParam)Assert.Single(menu.Bodies)).moduleName);
+			Assert.Equal(windows, DataUtils.getWindowUIGo.transform.childCount);
 		}
 		using (OpenRequests(2))
 		{
 			Host.Click(Audit + "autoAcceptBtn");
 			Assert.Equal("只有军团长可以设置自动审核", Host.Label("UIRoot/MainUI/OperateAlert"));
 		}
-	}
-
-	private static int DataUtilsWindows()
-	{
-		return DataUtils.getWindowUIGo.transform.childCount;
 	}
 }

@@ -41,13 +41,16 @@ public sealed class Game : IDisposable
 			return Server.Received.ToArray();
 	}
 
-	/// <summary>Waits until the client has handled everything the server sent before now.</summary>
+	/// <summary>
+	/// Waits until the client has handled everything the server sent before now, and the server
+	/// everything the client sent: a marker request goes out, and its reply comes back, in order.
+	/// </summary>
 	public void Sync()
 	{
 		synced = false;
 		MsgUtil.addEventListener("59999999", data => synced = true);
-		Server.Push("{\"id\": 59999999}");
-		Assert.True(Host.Until(() => synced));
+		ConnectionManager.getConnection("default").sendMsg(new BaseCmd(19999999));
+		Assert.True(Host.Until(() => synced && Received("19999999")));
 	}
 
 	public void Dispose()

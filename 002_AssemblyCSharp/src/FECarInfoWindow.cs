@@ -143,7 +143,8 @@ class FECarInfoWindow : Window
         if (left_time > 0)
         {
             timeLal.text = string.Format(LanUtil.getValue(102425), TimeTransform.getInstance().transSeconds5(left_time));
-            // A second reply with a positive time adds onLeftTime again to the same timer.
+            // A later page's reply restarts the countdown instead of running a second one beside it.
+            FrameTimerManager.getTimer("default").remove(onLeftTime);
             FrameTimerManager.getTimer("default").add(1, 0, onLeftTime);
         }
         else

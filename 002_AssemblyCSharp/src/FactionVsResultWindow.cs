@@ -4,7 +4,8 @@ using ProtoBuf;
 using AssemblyCSharp;
 
 /// <summary>
-/// Head-to-head result window: two team labels on top, a third below, and a state line.
+/// Head-to-head result window: two team labels on top, a third below, and a state line; the
+/// round's games as rows, and the last fight's two sides when the result push left them.
 /// </summary>
 public class FactionVsResultWindow : Window {
 

@@ -53,9 +53,9 @@ public class GameMain : MonoBehaviour
 
 	private void onRoleInfo(object data)
 	{
-		if (((ByteCode)data).getErrorCode() != 0)
+		Proto.Proto50100001 info = MsgUtil.reply<Proto.Proto50100001>(data);
+		if (info == null)
 			return;
-		Proto.Proto50100001 info = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100001)) as Proto.Proto50100001;
 		PlayerDataVo vo = PlayerData.getInstance().data;
 		vo.roleId = info.role_id;
 		vo.nickname = info.nickname;
@@ -63,6 +63,6 @@ public class GameMain : MonoBehaviour
 		vo.vipType = info.vip_type;
 		vo.moneyData.copper = info.copper;
 		vo.moneyData.bind_coppper = info.bind_copper;
-		vo.factionVo.name = info.faction_name;
+		vo.factionVo = new FactionVo { name = info.faction_name };
 	}
 }

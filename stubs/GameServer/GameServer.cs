@@ -141,8 +141,8 @@ public class GameServer
 		if (type != null)
 			((ProtoMessage)Value(message, type)).Serialize(stream);
 		byte[] body = stream.ToArray();
-		byte[] frame = new byte[16 + body.Length];
-		BinaryPrimitives.WriteInt32BigEndian(frame, 12 + body.Length);
+		byte[] frame = new byte[12 + body.Length];
+		BinaryPrimitives.WriteInt32BigEndian(frame, 8 + body.Length);
 		BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
 		BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(8), message.TryGetProperty("error", out error) ? error.GetInt32() : 0);
 		body.CopyTo(frame, 12);

@@ -7,14 +7,13 @@ public class FactionListWindow : Window
 {
 	private DragList dragList;
 
-	protected void build(string title, string request)
+	protected void build(string title)
 	{
 		setSize(615, 455);
 		UICreate.createLabel(content, title, 250, -30).name = "title";
 		dragList = new DragList(content, new Vector4(20, -70, 580, 360), DragList.Horizontal, "dragList");
 		dragList.setCell<FactionItemCell>(32, 580, 1, 1, 0, 0);
 		dragList.depth = PopupUtil.z + 1;
-		AppFacade.getInstance().SendNotification(request);
 	}
 
 	public void setData(List<object> rows)
@@ -34,11 +33,12 @@ public class FactionHegemontRankWindow : FactionListWindow
 	public void show()
 	{
 		gameObject.SetActive(true);
+		AppFacade.getInstance().SendNotification("sFactionHegemonyRank");
 	}
 
 	protected override void OnStart()
 	{
-		build(LanUtil.getValue("104817"), "sFactionHegemonyRank");
+		build(LanUtil.getValue("104817"));
 	}
 }
 
@@ -53,11 +53,12 @@ public class OtherFactionListWindow : FactionListWindow
 	public void callShow()
 	{
 		gameObject.SetActive(true);
+		AppFacade.getInstance().SendNotification("sOtherFactionList");
 	}
 
 	protected override void OnStart()
 	{
-		build(LanUtil.getValue("100632"), "sOtherFactionList");
+		build(LanUtil.getValue("100632"));
 	}
 }
 

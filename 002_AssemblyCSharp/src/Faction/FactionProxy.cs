@@ -27,13 +27,6 @@ public class FactionProxy : Proxy
 		MsgUtil.addEventListener("50200012", rOtherFactionList);
 	}
 
-	private static T reply<T>(object data) where T : class
-	{
-		if (((ByteCode)data).getErrorCode() != 0)
-			return null;
-		return MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(T)) as T;
-	}
-
 	public void sFactionInfo()
 	{
 		connection.sendMsg(new BaseCmd(10200001));
@@ -105,7 +98,7 @@ public class FactionProxy : Proxy
 	/// <summary>The guild info becomes the player's FactionVo.</summary>
 	private void rFactionInfo(object data)
 	{
-		Proto50200001 res = reply<Proto50200001>(data);
+		Proto50200001 res = MsgUtil.reply<Proto50200001>(data);
 		if (res == null)
 			return;
 		FactionVo vo = PlayerData.getInstance().data.factionVo;
@@ -126,7 +119,7 @@ public class FactionProxy : Proxy
 
 	private void rMemberList(object data)
 	{
-		Proto50200002 res = reply<Proto50200002>(data);
+		Proto50200002 res = MsgUtil.reply<Proto50200002>(data);
 		if (res == null)
 			return;
 		List<object> list = new List<object>();
@@ -137,14 +130,14 @@ public class FactionProxy : Proxy
 
 	private void rLog(object data)
 	{
-		Proto50200003 res = reply<Proto50200003>(data);
+		Proto50200003 res = MsgUtil.reply<Proto50200003>(data);
 		if (res != null)
 			SendNotification("rLog", new Hashtable { { "list", new List<object>(res.log_list) } });
 	}
 
 	private void rAudit(object data)
 	{
-		Proto50200004 res = reply<Proto50200004>(data);
+		Proto50200004 res = MsgUtil.reply<Proto50200004>(data);
 		if (res == null)
 			return;
 		List<object> list = new List<object>();
@@ -163,7 +156,7 @@ public class FactionProxy : Proxy
 	/// <summary>The reply holds the cooldown before the next recruiting.</summary>
 	private void rRecruit(object data)
 	{
-		Proto50200007 res = reply<Proto50200007>(data);
+		Proto50200007 res = MsgUtil.reply<Proto50200007>(data);
 		if (res == null)
 			return;
 		PlayerData.getInstance().data.factionVo.leftRecruitTime = res.left_recruit_time;
@@ -180,21 +173,21 @@ public class FactionProxy : Proxy
 
 	private void rFightingState(object data)
 	{
-		Proto50200010 res = reply<Proto50200010>(data);
+		Proto50200010 res = MsgUtil.reply<Proto50200010>(data);
 		if (res != null)
 			SendNotification("rGetFactionFightingState", res.state);
 	}
 
 	private void rHegemonyRank(object data)
 	{
-		Proto50200011 res = reply<Proto50200011>(data);
+		Proto50200011 res = MsgUtil.reply<Proto50200011>(data);
 		if (res != null)
 			SendNotification("rFactionHegemonyRank", new List<object>(res.faction_list));
 	}
 
 	private void rOtherFactionList(object data)
 	{
-		Proto50200012 res = reply<Proto50200012>(data);
+		Proto50200012 res = MsgUtil.reply<Proto50200012>(data);
 		if (res != null)
 			SendNotification("rOtherFactionList", new List<object>(res.faction_list));
 	}

@@ -26,9 +26,9 @@ public class FERankProxy : Proxy
 
 	private void rFERankInfo(object data)
 	{
-		if (((ByteCode)data).getErrorCode() != 0)
+		Proto.Proto50400322 res = MsgUtil.reply<Proto.Proto50400322>(data);
+		if (res == null)
 			return;
-		Proto.Proto50400322 res = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50400322)) as Proto.Proto50400322;
 		FactionExpressUtil.currPage = res.page;
 		FactionExpressUtil.allPage = res.all_page;
 		List<object> rows = new List<object>();

@@ -137,21 +137,16 @@ public class MailProxy : Proxy
 	public MailProxy() : base(NAME)
 	{
 		connection = ConnectionManager.getConnection("default");
-		MsgUtil.addEventListener("50600001", data => changed(data, () => MailDataCenter.arrSortAll(body<Proto50600001>(data).mail_list)));
+		MsgUtil.addEventListener("50600001", data => changed(data, () => MailDataCenter.arrSortAll(MsgUtil.reply<Proto50600001>(data).mail_list)));
 		MsgUtil.addEventListener("50600002", data => changed(data, () =>
 		{
-			Proto50600002 res = body<Proto50600002>(data);
+			Proto50600002 res = MsgUtil.reply<Proto50600002>(data);
 			MailDataCenter.readMail(res.mail_id, res.left_minute);
 			SendNotification("rMailContent", res.mail_content);
 		}));
 		MsgUtil.addEventListener("50600003", data => changed(data, () => MailDataCenter.extractOneMail(attachmentMail)));
 		MsgUtil.addEventListener("50600004", data => changed(data, MailDataCenter.extractAllMail));
 		MsgUtil.addEventListener("50600005", data => changed(data, delete));
-	}
-
-	private static T body<T>(object data) where T : class
-	{
-		return MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(T)) as T;
 	}
 
 	/// <summary>On success the reply changes the mail, and the window shows the change.</summary>

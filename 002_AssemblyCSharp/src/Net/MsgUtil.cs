@@ -30,6 +30,13 @@ public class MsgUtil
 			func(code);
 	}
 
+	/// <summary>The message of a reply that succeeded, or null where the server answered with an error.</summary>
+	public static T reply<T>(object data) where T : class
+	{
+		ByteCode code = (ByteCode)data;
+		return code.getErrorCode() == 0 ? unSerialize(code.getBody(), typeof(T)) as T : null;
+	}
+
 	/// <summary>Builds the message through ProtoFactory and reads the body into it.</summary>
 	public static object unSerialize(byte[] body, Type type)
 	{

@@ -18,7 +18,7 @@ public class OtherPlayerWindow : Window
 	{
 		setSize(980, 560);
 		name = "otherPlayer";
-		(AppFacade.getInstance().RetrieveProxy(OtherPlayerInforProxy.NAME) as OtherPlayerInforProxy).roleId = (long)param.data;
+		(AppFacade.getInstance().RetrieveProxy(OtherPlayerInforProxy.NAME) as OtherPlayerInforProxy).roleId = System.Convert.ToInt64(param.data);
 		AppFacade.getInstance().RegisterMediator(new OtherPlayerMediator(this));
 		tabbed = UICreate.createTabbedPane(content);
 		tabbed.appendTab<OtherPlayerPanel>();
@@ -72,8 +72,8 @@ public class OtherPlayerInforProxy : Proxy
 	public OtherPlayerInforProxy() : base(NAME)
 	{
 		connection = ConnectionManager.getConnection("default");
-		MsgUtil.addEventListener("50100156", data => reply(data, typeof(Proto50100156), "rOtherInfo"));
-		MsgUtil.addEventListener("50100031", data => reply(data, typeof(Proto50100031), "rOtherPetInfo"));
+		MsgUtil.addEventListener("50100156", data => send("rOtherInfo", MsgUtil.reply<Proto50100156>(data)));
+		MsgUtil.addEventListener("50100031", data => send("rOtherPetInfo", MsgUtil.reply<Proto50100031>(data)));
 	}
 
 	public void sOtherInfo()
@@ -91,10 +91,10 @@ public class OtherPlayerInforProxy : Proxy
 		connection.sendMsg(req);
 	}
 
-	private void reply(object data, System.Type type, string notification)
+	private void send(string notification, object reply)
 	{
-		if (((ByteCode)data).getErrorCode() == 0)
-			SendNotification(notification, MsgUtil.unSerialize(((ByteCode)data).getBody(), type));
+		if (reply != null)
+			SendNotification(notification, reply);
 	}
 }
 

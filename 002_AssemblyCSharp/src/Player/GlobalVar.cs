@@ -1,3 +1,4 @@
+// Stand-in: the game world that the player walks on lies outside these screens.
 using UnityEngine;
 
 namespace AssemblyCSharp
@@ -8,8 +9,8 @@ namespace AssemblyCSharp
 	}
 
 	/// <summary>
-	/// The map the player walks on. The scene itself lives in the engine; this keeps where the player
-	/// was last sent.
+	/// Stand-in for the map the player walks on, which lies outside these screens: it keeps where
+	/// the player was last sent.
 	/// </summary>
 	public class GameWorld
 	{

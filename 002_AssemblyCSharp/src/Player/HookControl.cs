@@ -1,7 +1,8 @@
+// Stand-in: auto battle lies outside these screens.
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// Auto battle: the player fights the monsters nearby on their own while it runs.
+	/// Stand-in for auto battle, which lies outside these screens: it holds whether it runs.
 	/// </summary>
 	public class HookControl
 	{

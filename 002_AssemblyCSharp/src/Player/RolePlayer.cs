@@ -1,7 +1,9 @@
+// Stand-in: the player's character lies outside these screens.
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// The player's own character.
+	/// Stand-in for the player's own character, which lies outside these screens: it holds whether
+	/// the character is dead.
 	/// </summary>
 	public class RolePlayer
 	{
