@@ -8,11 +8,6 @@ public class FactionVSTests
 {
 	private const string Menu = "UIRoot/MainUI/MainPanel/TopRight/";
 
-	private static bool Shown(string text)
-	{
-		return Host.Screen().Contains(": " + text + "\n") || Host.Screen().Contains(": " + text + "\r\n");
-	}
-
 	[Fact]
 	public void ProxyRequestsCarryTheirFieldsAndAnErrorReplySendsNothing()
 	{
@@ -72,7 +67,7 @@ public class FactionVSTests
 
 			game.Server.Push("{\"id\": 50101520, \"is_knockout\": 0}");
 			game.Sync();
-			Assert.False(Shown("您的战队已被淘汰"));
+			Assert.False(Game.Shown("您的战队已被淘汰"));
 		}
 	}
 
@@ -90,7 +85,7 @@ public class FactionVSTests
 			game.Server.Push("{\"id\": 50101510, \"team_id\": 7, \"team_name\": \"Tigers\", \"team_force\": 76000, \"server_name\": \"S2\"}");
 			game.Server.Push("{\"id\": 50101510, \"team_id\": 8, \"team_name\": \"Iron Wolves\", \"team_force\": 98000, \"server_name\": \"S3\"}");
 			game.Sync();
-			Assert.True(Shown("仙盟名称:Iron Wolves"));
+			Assert.True(Game.Shown("仙盟名称:Iron Wolves"));
 
 			Host.Click(window + "GameObject/Cell[1]");
 			Host.Click(window + "500");
@@ -119,11 +114,11 @@ public class FactionVSTests
 			Host.Click(Menu + "peakVsRank");
 			Host.Run(0.1f);
 			game.Server.Push(pair);
-			Assert.True(Host.Until(() => Shown("[1b241b]对战战队匹配成功，进入战斗倒计时：[ff0000]2s[-][-]")));
+			Assert.True(Host.Until(() => Game.Shown("[1b241b]对战战队匹配成功，进入战斗倒计时：[ff0000]2s[-][-]")));
 			Assert.False(Host.Shows("UIRoot/WindowUI/FactionVsRankWindow"));
-			Assert.All(new[] { "Tigers", "Iron Wolves", "名称:Ayla", "等级:2转35级", "名称:Garm" }, text => Assert.True(Shown(text), text));
+			Assert.All(new[] { "Tigers", "Iron Wolves", "名称:Ayla", "等级:2转35级", "名称:Garm" }, text => Assert.True(Game.Shown(text), text));
 			Host.Run(1.1f);
-			Assert.True(Shown("[1b241b]对战战队匹配成功，进入战斗倒计时：[ff0000]1s[-][-]"));
+			Assert.True(Game.Shown("[1b241b]对战战队匹配成功，进入战斗倒计时：[ff0000]1s[-][-]"));
 			Host.Run(2);
 			Assert.False(Host.Shows("UIRoot/WindowUI/FactionVsCombatWindow"));
 			Assert.Null(FactionVSData.pairData);
@@ -139,11 +134,11 @@ public class FactionVSTests
 			string window = "UIRoot/WindowUI/FactionVsResultWindow/content/";
 			Assert.True(Host.Until(() => Host.Shows(window + "FactionMemberResultCell[1]/team_3")));
 			Assert.True(Host.Shows(window + "FactionMemberResultCell[0]/team_1"));
-			Assert.True(Shown("战队:Tigers") && Shown("战队:Iron Wolves"));
+			Assert.True(Game.Shown("战队:Tigers") && Game.Shown("战队:Iron Wolves"));
 
 			game.Server.Push("{\"id\": 50101519, \"promot_turns\": 8, \"fight_result\": 2, \"left_team_name\": \"Tigers\", \"right_team_name\": \"Iron Wolves\", \"win_team_name\": \"Tigers\", \"round_list\": [{\"turns\": 1, \"left_result\": 0, \"result\": 1}]}");
 			game.Sync();
-			Assert.True(Shown("[ff0000]比赛结束[-]") && Shown("8强") && Shown("第1局"));
+			Assert.True(Game.Shown("[ff0000]比赛结束[-]") && Game.Shown("8强") && Game.Shown("第1局"));
 			Assert.Equal(("负", "胜"), (Host.Label(window + "dragList/item1/Label[1]"), Host.Label(window + "dragList/item1/Label[3]")));
 		}
 	}
@@ -159,11 +154,11 @@ public class FactionVSTests
 			Host.Click(Menu + "peakVsPromot");
 			game.Server.Push("{\"id\": 80101506, \"knock_max_loss\": 3, \"knock_loss_times\": 2, \"left_tick\": 60}");
 			game.Sync();
-			Assert.True(Shown("已输场次2/3") && !Shown("您的战队已被淘汰"));
+			Assert.True(Game.Shown("已输场次2/3") && !Game.Shown("您的战队已被淘汰"));
 			game.Server.Push("{\"id\": 80101506, \"knock_max_loss\": 3, \"knock_loss_times\": 3, \"left_tick\": 60}");
 			game.Server.Push("{\"id\": 80101507, \"promot_turns\": 2, \"stop_turns\": 8}");
 			game.Sync();
-			Assert.True(Shown("您的战队已被淘汰") && Shown("正在进行冠军赛") && Shown("您的战队未进入8强"));
+			Assert.True(Game.Shown("您的战队已被淘汰") && Game.Shown("正在进行冠军赛") && Game.Shown("您的战队未进入8强"));
 			Host.Run(1.1f);
 			Assert.Equal((true, false), (Host.Shows(Menu + "100000044"), Host.Shows(Menu + "100000045")));
 		}

@@ -29,6 +29,12 @@ public sealed class Game : IDisposable
 		Sync();
 	}
 
+	/// <summary>Whether an active label on the screen shows exactly that text.</summary>
+	public static bool Shown(string text)
+	{
+		return Host.Screen().Contains(": " + text + "\n");
+	}
+
 	public bool Received(string request)
 	{
 		return Requests().Contains(request);

@@ -7,11 +7,6 @@ public class OtherPlayerTests
 {
 	private const string Tabs = "UIRoot/WindowUI/otherPlayer/content/TabbedPane/";
 
-	private static bool Shown(string text)
-	{
-		return Host.Screen().Contains(": " + text + "\n");
-	}
-
 	private static Game Open(string replies)
 	{
 		Game game = new Game(replies);
@@ -31,17 +26,17 @@ public class OtherPlayerTests
 	{
 		using (Game game = Open("{\"10100156 role_id=9\": [" + Info(2035, 1, 0) + "]}"))
 		{
-			Assert.True(Host.Until(() => Shown("攻击: 820-960")));
-			Assert.True(Shown("等级: 2转35级") && Shown("职业: 战士") && Shown("军团: 无") && Shown("98000"));
+			Assert.True(Host.Until(() => Game.Shown("攻击: 820-960")));
+			Assert.True(Game.Shown("等级: 2转35级") && Game.Shown("职业: 战士") && Game.Shown("军团: 无") && Game.Shown("98000"));
 			Assert.Equal("vip2", Host.Find(Tabs + "content/OtherPlayerPanel/GameObject/vipSprite/vip").GetComponent<UISprite>().spriteName);
 			Assert.Equal(("烈焰斩", "冰霜新星"), (Host.Label(Tabs + "content/OtherPlayerPanel/GameObject/skill1001/Label[0]"), Host.Label(Tabs + "content/OtherPlayerPanel/GameObject/skill1002/Label[0]")));
 
 			game.Server.Push(Info(999, 2, 5));
 			game.Sync();
-			Assert.True(Shown("等级: 999级") && Shown("职业: 法师") && Shown("军团: Azure Tide"));
+			Assert.True(Game.Shown("等级: 999级") && Game.Shown("职业: 法师") && Game.Shown("军团: Azure Tide"));
 			game.Server.Push(Info(999, 3, 5));
 			game.Sync();
-			Assert.True(Shown("职业: 弓手"));
+			Assert.True(Game.Shown("职业: 弓手"));
 
 			Host.Click(Tabs + "tabs/OtherPlayerPanel");
 			game.Sync();
@@ -57,10 +52,10 @@ public class OtherPlayerTests
 		using (Game game = Open("{\"10100031 role_id=9\": [" + pet + "]}"))
 		{
 			Host.Click(Tabs + "tabs/OtherCutePanel");
-			Assert.True(Host.Until(() => Shown("资质:320")));
-			Assert.True(Shown("成长:2") && Shown("40级") && Shown("战力:12000") && Shown("[cc00ff]Ember") && Shown("560"));
-			Assert.True(Shown("20") && Shown("10") && Shown("4"));
-			Assert.True(Shown("三阶") && Shown("白虎") && Shown("[3b270c]速度: 15%") && Shown("[3b270c]闪避: 30"));
+			Assert.True(Host.Until(() => Game.Shown("资质:320")));
+			Assert.True(Game.Shown("成长:2") && Game.Shown("40级") && Game.Shown("战力:12000") && Game.Shown("[cc00ff]Ember") && Game.Shown("560"));
+			Assert.True(Game.Shown("20") && Game.Shown("10") && Game.Shown("4"));
+			Assert.True(Game.Shown("三阶") && Game.Shown("白虎") && Game.Shown("[3b270c]速度: 15%") && Game.Shown("[3b270c]闪避: 30"));
 			Assert.Equal(("撕咬", "Lv.2"), (Host.Label(Tabs + "content/OtherCutePanel/dragList/item0/nameLabel"), Host.Label(Tabs + "content/OtherCutePanel/dragList/item1/levelLabel")));
 
 			string stars = Tabs + "content/OtherCutePanel/content/Tempfeather";
