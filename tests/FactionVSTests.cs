@@ -11,9 +11,15 @@ public class FactionVSTests
 	[Fact]
 	public void ProxyRequestsCarryTheirFieldsAndAnErrorReplySendsNothing()
 	{
-		using (Game game = new Game())
+		using (Game game = new Game("{\"10101510 team_id=7\": [{\"id\": 50101510, \"error\": 2, \"team_id\": 7}], \"10101510 team_id=8\": [{\"id\": 50101510, \"team_id\": 8}]}"))
 		{
 			FactionVSProxy proxy = AppFacade.getInstance().RetrieveProxy(FactionVSProxy.NAME) as FactionVSProxy;
+			Recorder team = new Recorder("rPeakTeamInfo");
+			proxy.getTeamInfo(7);
+			proxy.getTeamInfo(8);
+			game.Sync();
+			Assert.Equal(8L, ((Proto50101510)Assert.Single(team.Bodies)).team_id);
+
 			proxy.enroll();
 			proxy.createTeam(3, "Tigers");
 			proxy.joinTeam(5);
@@ -21,12 +27,6 @@ public class FactionVSTests
 			proxy.getCombatResultList(4, 1, 2);
 			Assert.True(Host.Until(() => game.Received("10101519 promot_turns=4 left_team_id=1 right_team_id=2")));
 			Assert.Subset(new HashSet<string>(game.Requests()), new HashSet<string> { "10101515", "10101502 team_icon=2 team_name=Tigers", "10101504 team_id=5", "10101517 promot_turns=2 bet_team_id=7 copper=300" });
-
-			Recorder team = new Recorder("rPeakTeamInfo");
-			game.Server.Push("{\"id\": 50101510, \"error\": 2, \"team_id\": 7}");
-			game.Server.Push("{\"id\": 50101510, \"team_id\": 8}");
-			game.Sync();
-			Assert.Equal(8L, ((Proto50101510)Assert.Single(team.Bodies)).team_id);
 		}
 	}
 
@@ -72,35 +72,39 @@ public class FactionVSTests
 	}
 
 	[Fact]
-	public void BettingNeedsEnoughCopperAndSendsTheRoundTeamAndAmount()
+	public void TheBetIconOpensTheServersMatchAndABetNeedsEnoughCopperAndGoesOnTheChosenTeam()
 	{
-		using (Game game = new Game("{\"10100001\": [{\"id\": 50100001, \"copper\": 200, \"bind_copper\": 100}], \"10101522\": [{\"id\": 50101522, \"copper\": [100, 500, 1000]}]}"))
+		string replies = "{\"10100001\": [{\"id\": 50100001, \"copper\": 200, \"bind_copper\": 100}],"
+			+ " \"10101516\": [{\"id\": 50101516, \"promot_turns\": 8, \"left_team_id\": 7, \"right_team_id\": 8}],"
+			+ " \"10101510 team_id=7\": [{\"id\": 50101510, \"team_id\": 7, \"team_name\": \"Tigers\", \"team_force\": 76000, \"server_name\": \"S2\"}],"
+			+ " \"10101510 team_id=8\": [{\"id\": 50101510, \"team_id\": 8, \"team_name\": \"Iron Wolves\", \"team_force\": 98000, \"server_name\": \"S3\"}],"
+			+ " \"10101522\": [{\"id\": 50101522, \"copper\": [100, 500, 1000]}]}";
+		using (Game game = new Game(replies))
 		{
 			string window = "UIRoot/WindowUI/FactionBidWindow/content/";
-			Host.Click(Menu + "peakVsBid");
-			Host.Run(0.1f);
-			AppFacade.getInstance().SendNotification("sPeakBidTurns", 8);
-			Assert.True(Host.Until(() => Host.Shows(window + "500")));
+			string cells = window + "GameObject/";
+			Host.Click(Menu + "peakVsSchemeList");
+			Assert.True(Host.Until(() => Game.Shown("仙盟名称:Iron Wolves") && Host.Shows(window + "500")));
+			Assert.Equal(("仙盟名称:Tigers", "总战力:76000", "服务器:S2", "仙盟名称:Iron Wolves"),
+				(Host.Label(cells + "Cell[0]/Label[0]"), Host.Label(cells + "Cell[0]/Label[1]"), Host.Label(cells + "Cell[0]/Label[2]"), Host.Label(cells + "Cell[1]/Label[0]")));
 			Assert.True(game.Received("10101522 promot_turns=8"));
-			game.Server.Push("{\"id\": 50101510, \"team_id\": 7, \"team_name\": \"Tigers\", \"team_force\": 76000, \"server_name\": \"S2\"}");
-			game.Server.Push("{\"id\": 50101510, \"team_id\": 8, \"team_name\": \"Iron Wolves\", \"team_force\": 98000, \"server_name\": \"S3\"}");
-			game.Sync();
-			Assert.True(Game.Shown("仙盟名称:Iron Wolves"));
+			Host.Click(window + "Button");
+			Assert.Contains("Tigers", Host.Label("UIRoot/WindowUI/MyAlert/Label"));
 
-			Host.Click(window + "GameObject/Cell[1]");
+			Host.Click(cells + "Cell[1]");
 			Host.Click(window + "500");
 			Host.Click(window + "Button");
 			Assert.Equal("铜钱不足", Host.Label("UIRoot/MainUI/OperateAlert"));
 
-			PlayerData.getInstance().data.moneyData.copper = 300;
-			PlayerData.getInstance().data.moneyData.bind_coppper = 300;
+			Host.Click(window + "100");
 			Host.Click(window + "Button");
 			Assert.Contains("Iron Wolves", Host.Label("UIRoot/WindowUI/MyAlert/Label"));
 			Host.Click("UIRoot/WindowUI/MyAlert/okButton");
-			Assert.True(Host.Until(() => game.Received("10101516")));
-			Assert.True(game.Received("10101517 promot_turns=8 bet_team_id=8 copper=500"));
-			Host.Run(0.1f);
+			Assert.True(Host.Until(() => game.Requests().Count(r => r == "10101510 team_id=8") == 2));
+			game.Sync();
+			Assert.Equal("10101517 promot_turns=8 bet_team_id=8 copper=100", Assert.Single(game.Requests(), r => r.StartsWith("10101517")));
 			Assert.Equal("下注成功", Host.Label("UIRoot/MainUI/OperateAlert"));
+			Assert.Equal(("仙盟名称:Tigers", "仙盟名称:Iron Wolves"), (Host.Label(cells + "Cell[0]/Label[0]"), Host.Label(cells + "Cell[1]/Label[0]")));
 		}
 	}
 
@@ -126,17 +130,17 @@ public class FactionVSTests
 	}
 
 	[Fact]
-	public void ResultPushShowsTheWinnerAndTheLoserWithTheirOwnIcons()
+	public void ResultPushShowsTheWinnerAndTheLoserWithTheirOwnIconsAndAsksForTheMatchsRounds()
 	{
-		using (Game game = new Game())
+		using (Game game = new Game("{\"10101519\": [{\"id\": 50101519, \"promot_turns\": 8, \"fight_result\": 2, \"left_team_name\": \"Tigers\", \"right_team_name\": \"Iron Wolves\", \"win_team_name\": \"Tigers\", \"round_list\": [{\"turns\": 1, \"left_result\": 0, \"result\": 1}]}]}"))
 		{
-			game.Server.Push("{\"id\": 80101503, \"win_team_icon\": 0, \"win_team_name\": \"Tigers\", \"loss_team_icon\": 2, \"loss_team_name\": \"Iron Wolves\"}");
+			game.Server.Push("{\"id\": 80101503, \"promot_turns\": 8, \"left_team_id\": 7, \"right_team_id\": 8, \"win_team_icon\": 0, \"win_team_name\": \"Tigers\", \"loss_team_icon\": 2, \"loss_team_name\": \"Iron Wolves\"}");
 			string window = "UIRoot/WindowUI/FactionVsResultWindow/content/";
 			Assert.True(Host.Until(() => Host.Shows(window + "FactionMemberResultCell[1]/team_3")));
 			Assert.True(Host.Shows(window + "FactionMemberResultCell[0]/team_1"));
 			Assert.True(Game.Shown("战队:Tigers") && Game.Shown("战队:Iron Wolves"));
 
-			game.Server.Push("{\"id\": 50101519, \"promot_turns\": 8, \"fight_result\": 2, \"left_team_name\": \"Tigers\", \"right_team_name\": \"Iron Wolves\", \"win_team_name\": \"Tigers\", \"round_list\": [{\"turns\": 1, \"left_result\": 0, \"result\": 1}]}");
+			Assert.True(Host.Until(() => game.Received("10101519 promot_turns=8 left_team_id=7 right_team_id=8")));
 			game.Sync();
 			Assert.True(Game.Shown("[ff0000]比赛结束[-]") && Game.Shown("8强") && Game.Shown("第1局"));
 			Assert.Equal(("负", "胜"), (Host.Label(window + "dragList/item1/Label[1]"), Host.Label(window + "dragList/item1/Label[3]")));
@@ -146,9 +150,9 @@ public class FactionVSTests
 	[Fact]
 	public void KnockoutAndPromotionPushesUpdateTheirPanelsWhoseIconsShowInTheirScenes()
 	{
-		using (Game game = new Game("{\"10100001\": [{\"id\": 50100001, \"scene_id\": 70101}]}"))
+		using (Game game = new Game("{\"10100001\": [{\"id\": 50100001, \"scene_id\": 70101}, {\"id\": 80101509}], \"10101501\": [{\"id\": 50101501, \"is_enroll\": 1}]}"))
 		{
-			game.Server.Push("{\"id\": 50101501, \"is_enroll\": 1}");
+			Assert.True(Host.Until(() => game.Received("10101501")));
 			game.Sync();
 			Host.Click(Menu + "peakVsEliminate");
 			Host.Click(Menu + "peakVsPromot");

@@ -55,11 +55,26 @@ namespace Proto
 			field_loss_left_blood.field_type = 1ul;
 			field_loss_left_blood.int32_value = 0;
 			loss_left_blood = 0;
+
+			ProtoField field_promot_turns = m_field_list[10];
+			field_promot_turns.field_type = 1ul;
+			field_promot_turns.int32_value = 0;
+			promot_turns = 0;
+
+			ProtoField field_left_team_id = m_field_list[11];
+			field_left_team_id.field_type = 2ul;
+			field_left_team_id.int64_value = 0L;
+			left_team_id = 0L;
+
+			ProtoField field_right_team_id = m_field_list[12];
+			field_right_team_id.field_type = 2ul;
+			field_right_team_id.int64_value = 0L;
+			right_team_id = 0L;
 		}
 
 		public Proto80101503()
 		{
-			m_field_size = 10;
+			m_field_size = 13;
 			init_fields();
 			reset();
 		}
@@ -81,6 +96,9 @@ namespace Proto
 			m_field_list[7].int32_value = loss_team_force;
 			m_field_list[8].int32_value = loss_alive_teamer;
 			m_field_list[9].int32_value = loss_left_blood;
+			m_field_list[10].int32_value = promot_turns;
+			m_field_list[11].int64_value = left_team_id;
+			m_field_list[12].int64_value = right_team_id;
 
 			serialize_stream(stream);
 		}
@@ -120,6 +138,15 @@ namespace Proto
 
 			field = m_field_list[9];
 			loss_left_blood = field.int32_value;
+
+			field = m_field_list[10];
+			promot_turns = field.int32_value;
+
+			field = m_field_list[11];
+			left_team_id = field.int64_value;
+
+			field = m_field_list[12];
+			right_team_id = field.int64_value;
 		}
 
 		public Int32 win_team_icon;
@@ -132,5 +159,8 @@ namespace Proto
 		public Int32 loss_team_force;
 		public Int32 loss_alive_teamer;
 		public Int32 loss_left_blood;
+		public Int32 promot_turns;
+		public long left_team_id;
+		public long right_team_id;
 	}
 }

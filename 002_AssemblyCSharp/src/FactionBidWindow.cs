@@ -88,10 +88,12 @@ public class FactionBidWindow:Window
 	}
 	
 	/// <summary>
-	/// The first team's info fills the first cell, the next one the second.
+	/// The first team's info fills the first cell and is selected, where the highlight starts; the
+	/// other team fills the second. A team that is shown again keeps its cell.
 	/// </summary>
 	public void setData(Proto.Proto50101510 data){
-		if(data1==null){
+		if(data1==null)selectTeam=data.team_id;
+		if(data1==null||data1.team_id==data.team_id){
 			data1=data;
 			cell1.setData(data);
 		}else{

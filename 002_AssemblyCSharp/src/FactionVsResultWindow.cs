@@ -57,10 +57,12 @@ public class FactionVsResultWindow : Window {
 
 		lstRound = new DragList(content,new Vector4(20,-250,520,60),DragList.Horizontal,"dragList");
 		lstRound.setCell<FactionRoundListCell>(32,520,1,1,0,0);
-		// The result push leaves the last fight's two sides for this window.
+		// The result push leaves the last fight's two sides for this window, which asks for that
+		// match's rounds.
 		if(FactionVSData.combatResultData != null){
 			UICreate.create<FactionMemberResultCell>(content,60,-130).isWin = true;
 			UICreate.create<FactionMemberResultCell>(content,380,-130);
+			AppFacade.getInstance().SendNotification("sPeakCombatResult", FactionVSData.combatResultData);
 		}
 	}
 

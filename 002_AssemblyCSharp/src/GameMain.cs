@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The start of the client. Start makes the UI roots, connects to the server named in
 /// Resources/setting.json, starts the facade, asks for the role info and shows the main menu;
-/// Update hands each received frame to MsgUtil and runs the timers.
+/// Update hands the frames received by then to MsgUtil and runs the timers.
 /// </summary>
 public class GameMain : MonoBehaviour
 {
@@ -45,9 +45,13 @@ public class GameMain : MonoBehaviour
 
 	private void Update()
 	{
+		// Frames that arrive while these are handled wait for the next frame, after the parts
+		// that these open have started.
+		List<ByteCode> codes = new List<ByteCode>();
 		ByteCode code;
 		while (ConnectionManager.getConnection("default").tryReceive(out code))
-			MsgUtil.dispatch(code);
+			codes.Add(code);
+		codes.ForEach(MsgUtil.dispatch);
 		FrameTimerManager.tick(Time.deltaTime);
 	}
 

@@ -38,7 +38,8 @@ public class AppFacade : Facade
 		facade.RegisterProxy(new MailProxy());
 		facade.registerCommand(typeof(MailCommand), "sMailList", "sMailDetailInfo", "sSubmitAllAttachment", "sSubmitAttachment", "sDeleteMail", "sSendMail");
 
-		facade.registerCommand(typeof(FactionVSCommand), "sPeakMyBidInfo", "sPeakWorthRank", "sPeakBid", "sPeakBidTurns", "sPeakMyRecord", "sPeakRequestList", "sPeakResponseJoinTeam", "sPeakInvite");
+		facade.registerCommand(typeof(FactionVSCommand), "sPeakMyBidInfo", "sPeakWorthRank", "sPeakBid", "sPeakBidTurns", "sPeakMyRecord", "sPeakRequestList", "sPeakResponseJoinTeam", "sPeakInvite",
+			"sPeakSchemeList", "rPeakVsSchemeList", "sPeakTeamInfo", "sPeakCombatResult");
 	}
 
 	private void registerCommand(System.Type command, params string[] notificationNames)

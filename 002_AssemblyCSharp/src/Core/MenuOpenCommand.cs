@@ -18,6 +18,8 @@ public class MenuOpenCommand : SimpleCommand
 		{ "faction", p => PopupUtil.open<FactionWindow>(p) },
 		{ "peakVS", p => PopupUtil.open<FactionVSWindow>(p) },
 		{ "peakVsBid", p => PopupUtil.open<FactionBidWindow>(p) },
+		// The matches open for bets: the reply opens the bet window on one.
+		{ "peakVsSchemeList", p => AppFacade.getInstance().SendNotification("sPeakSchemeList") },
 		{ "peakVsMyBid", p => PopupUtil.open<FactionVsMyBidWindow>(p) },
 		{ "peakVsRank", p => PopupUtil.open<FactionVsRankWindow>(p) },
 		{ "peakVsRecord", p => PopupUtil.open<FactionVsRecordWindow>(p) },
@@ -33,9 +35,12 @@ public class MenuOpenCommand : SimpleCommand
 		{ "peakVsPromot", p => openPanel(FactionVsPromotPanel.instance) },
 	};
 
-	/// <summary>The modules nothing in the client opens itself: the main menu has an icon for each.</summary>
+	/// <summary>
+/// The modules nothing in the client opens itself: the main menu has an icon for each. The
+/// bet window opens on the server's match, so its icon asks the scheme list.
+/// </summary>
 	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
-		"peakVsBid", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction", "otherPlayer", "mail" };
+		"peakVsSchemeList", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction", "otherPlayer", "mail" };
 
 	/// <summary>A side panel of the main screen, unless it is open.</summary>
 	private static void openPanel<T>(T open) where T : MonoBehaviour

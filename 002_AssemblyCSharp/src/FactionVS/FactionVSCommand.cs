@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
+using Proto;
 
 /// <summary>
-/// Routes what the tournament windows send to FactionVSProxy; the proxy is looked up on first use
+/// Routes what the tournament windows send to FactionVSProxy, and opens the bet window on the
+/// match that the scheme list names; the proxy is looked up on first use
 /// and kept.
 /// </summary>
 public class FactionVSCommand : SimpleCommand
@@ -45,6 +47,25 @@ public class FactionVSCommand : SimpleCommand
 			break;
 		case "sPeakInvite":
 			proxy.invite(body as string);
+			break;
+		case "sPeakSchemeList":
+			proxy.getSchemeList();
+			break;
+		case "rPeakVsSchemeList":
+			// The match open for bets: the bet window opens on its round and its two teams.
+			Proto50101516 scheme = body as Proto50101516;
+			SendNotification("menuOpen", new ModuleParam("peakVsBid", 0, 0));
+			SendNotification("sPeakBidTurns", scheme.promot_turns);
+			SendNotification("sPeakTeamInfo", scheme.left_team_id);
+			SendNotification("sPeakTeamInfo", scheme.right_team_id);
+			break;
+		case "sPeakTeamInfo":
+			proxy.getTeamInfo((long)body);
+			break;
+		case "sPeakCombatResult":
+			// The rounds of the match that the result push names.
+			Proto80101503 result = body as Proto80101503;
+			proxy.getCombatResultList(result.promot_turns, result.left_team_id, result.right_team_id);
 			break;
 		}
 	}

@@ -23,6 +23,7 @@ public class PopupUtil
 		go.transform.parent = DataUtils.getWindowUIGo.transform;
 		T window = go.AddComponent<T>();
 		window.param = param;
+		window.create();
 		return window;
 	}
 

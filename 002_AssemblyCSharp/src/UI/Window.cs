@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A window's frame: a background, a border, a close button and the content its subclass fills.
-/// Start builds the frame, then calls OnStart and OnLaterStart; destroy removes the window.
+/// PopupUtil.open builds the frame as it opens the window, then calls OnStart and OnLaterStart, so
+/// the window hears what is sent right after it opens; destroy removes the window.
 /// </summary>
 public class Window : MonoBehaviour
 {
@@ -16,7 +17,7 @@ public class Window : MonoBehaviour
 	private UIPanel panel;
 	private Button closeButton;
 
-	private void Start()
+	internal void create()
 	{
 		panel = gameObject.AddComponent<UIPanel>();
 		panel.depth = PopupUtil.getNewDepth();
