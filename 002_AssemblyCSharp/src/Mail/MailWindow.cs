@@ -6,7 +6,9 @@ using UnityEngine;
 
 /// <summary>
 /// The mail window: its AllMailPanel tab asks for the mail, and it lists MailDataCenter.allMail
-/// from index, one MailItemPrb row per mail; a row's click asks for that mail's content.
+/// from index, a page of MailItemPrb rows; a row's click asks for that mail's content. The open
+/// mail's attachment can be taken and the mail deleted; under the list, all attachments taken and
+/// the read or all mail deleted; beside it, a mail written and sent.
 /// </summary>
 public class MailWindow : Window
 {
@@ -17,20 +19,64 @@ public class MailWindow : Window
 	private GameObject list;
 	private UILabel contentLabel;
 	private readonly List<GameObject> rows = new List<GameObject>();
+	/// <summary>The mail whose content is shown.</summary>
+	private long openMail;
+	private Button takeButton;
+	private Button deleteButton;
 
 	protected override void OnStart()
 	{
 		instance = this;
-		setSize(700, 480);
+		setSize(700, 520);
 		name = "mail";
 		list = UICreate.createGameObject(content, 20, -80);
 		list.name = "list";
 		contentLabel = UICreate.createLabel(content, "", 380, -80, 300, 300);
 		contentLabel.name = "mailContent";
+		takeButton = createButton("提取附件", "takeButton", 430, -300, go => AppFacade.getInstance().SendNotification("sSubmitAttachment", openMail));
+		deleteButton = createButton("删除", "deleteButton", 550, -300,
+			go => AppFacade.getInstance().SendNotification("sDeleteMail", new deleteMailVO { type = deleteMailVO.ONE, mailId = openMail }));
+		takeButton.gameObject.SetActive(false);
+		deleteButton.gameObject.SetActive(false);
+		createButton("全部提取", "takeAllButton", 70, -420, go => AppFacade.getInstance().SendNotification("sSubmitAllAttachment"));
+		createButton("删除已读", "deleteReadButton", 180, -420, go => AppFacade.getInstance().SendNotification("sDeleteMail", new deleteMailVO { type = deleteMailVO.READ }));
+		createButton("全部删除", "deleteAllButton", 290, -420, go => AppFacade.getInstance().SendNotification("sDeleteMail", new deleteMailVO { type = deleteMailVO.ALL }));
+		createButton("上一页", "previousButton", 70, -470, go => page(-rowsShown));
+		createButton("下一页", "nextButton", 180, -470, go => page(rowsShown));
+		TextArea receiver = createInput("receiverInput", -350);
+		TextArea title = createInput("titleInput", -390);
+		TextArea text = createInput("contentInput", -430);
+		createButton("发送", "sendButton", 620, -470, go => AppFacade.getInstance().SendNotification("sSendMail",
+			new MailInfoVO { role_name = receiver.getText(), mail_title = title.getText(), mail_content = text.getText() }));
 		AppFacade.getInstance().RegisterMediator(new MailMediator(this));
 		TabbedPane tabbed = UICreate.createTabbedPane(content);
 		tabbed.appendTab<AllMailPanel>();
 		tabbed.selectedIndex = 0;
+	}
+
+	private Button createButton(string text, string name, int x, int y, UIEventListener.VoidDelegate onClick)
+	{
+		Button button = UICreate.createButton(content, text, x, y, 100, 40);
+		button.name = name;
+		button.onClick = onClick;
+		return button;
+	}
+
+	private TextArea createInput(string name, int y)
+	{
+		TextArea input = UICreate.createArea(content, 380, y, 300, 30);
+		input.name = name;
+		return input;
+	}
+
+	/// <summary>The list a page on or back; it stays at the first and the last page.</summary>
+	private void page(int rowsMoved)
+	{
+		if (index + rowsMoved >= 0 && index + rowsMoved < MailDataCenter.allMail.Count)
+		{
+			index += rowsMoved;
+			showList();
+		}
 	}
 
 	public void showList()
@@ -46,11 +92,14 @@ public class MailWindow : Window
 			row.GetComponent<MailItemPrb>().setData(MailDataCenter.allMail[i]);
 			rows.Add(row);
 		}
+		takeButton.gameObject.SetActive(MailDataCenter.isOneHaveFJ(openMail));
+		deleteButton.gameObject.SetActive(MailDataCenter.allMail.Exists(m => m.mail_id == openMail));
 	}
 
-	public void showContent(string text)
+	public void showContent(Proto50600002 mail)
 	{
-		contentLabel.text = text;
+		openMail = mail.mail_id;
+		contentLabel.text = mail.mail_content;
 	}
 
 	public override void destroy()
@@ -118,7 +167,7 @@ public class MailMediator : Mediator
 		if (notification.Name == "rMailList")
 			window.showList();
 		else
-			window.showContent(notification.Body as string);
+			window.showContent(notification.Body as Proto50600002);
 	}
 }
 
@@ -142,7 +191,7 @@ public class MailProxy : Proxy
 		{
 			Proto50600002 res = MsgUtil.reply<Proto50600002>(data);
 			MailDataCenter.readMail(res.mail_id, res.left_minute);
-			SendNotification("rMailContent", res.mail_content);
+			SendNotification("rMailContent", res);
 		}));
 		MsgUtil.addEventListener("50600003", data => changed(data, () => MailDataCenter.extractOneMail(attachmentMail)));
 		MsgUtil.addEventListener("50600004", data => changed(data, MailDataCenter.extractAllMail));
