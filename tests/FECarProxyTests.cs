@@ -1,3 +1,4 @@
+using System.Linq;
 using AssemblyCSharp;
 using Xunit;
 
@@ -46,20 +47,17 @@ public class FECarProxyTests
 	}
 
 	[Fact]
-	public void EnteringTheEscortOpensTheActivityOnlyOnSuccess()
+	public void TheEscortIconEntersTheEventWhichOpensTheActivityOnlyOnSuccess()
 	{
-		using (Game game = new Game())
-		{
-			Recorder menu = new Recorder("menuOpen");
-			AppFacade.getInstance().SendNotification("s_FactionExpressEnter");
-			Assert.True(Host.Until(() => menu.Bodies.Count == 1));
-			Assert.True(game.Received("10400321"));
-			Assert.Equal("activity", ((ModuleParam)menu.Bodies[0]).moduleName);
-
-			game.Server.Push("{\"id\": 50400321, \"error\": 1}");
-			game.Sync();
-			Assert.Single(menu.Bodies);
-		}
+		foreach (int error in new[] { 0, 1 })
+			using (Game game = new Game("{\"10400321\": [{\"id\": 50400321, \"error\": " + error + "}]}"))
+			{
+				Recorder menu = new Recorder("menuOpen");
+				Host.Click("UIRoot/MainUI/MainPanel/TopRight/factionExpressEnter");
+				Assert.True(Host.Until(() => game.Received("10400321")));
+				game.Sync();
+				Assert.Equal(error == 0 ? new[] { "factionExpressEnter", "activity" } : new[] { "factionExpressEnter" }, menu.Bodies.Select(b => ((ModuleParam)b).moduleName));
+			}
 	}
 
 	[Fact]

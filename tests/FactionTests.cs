@@ -103,14 +103,14 @@ public class FactionTests
 	[Fact]
 	public void MembersAndLogListTheServersRowsAndTheMenuShowsAClickedMember()
 	{
-		string replies = ", \"10200002\": [{\"id\": 50200002, \"member_list\": [{\"name\": \"Borin\", \"lvl\": 58, \"post\": 2, \"fighting\": 61000, \"online\": 0}, {\"name\": \"Cyra\", \"post\": 0}]}]"
+		string replies = ", \"10200002\": [{\"id\": 50200002, \"member_list\": [{\"name\": \"Borin\", \"lvl\": 2035, \"post\": 2, \"fighting\": 61000, \"online\": 0}, {\"name\": \"Cyra\", \"post\": 0}]}]"
 			+ ", \"10200003\": [{\"id\": 50200003, \"log_list\": [\"Borin joined\", \"Cyra left\"]}]";
 		using (Open(1, replies))
 		{
 			Host.Click(Tabs + "tabs/MemberManagerPanel");
 			string rows = Tabs + "content/MemberManagerPanel/dragList/";
 			Assert.True(Host.Until(() => GameObject.Find(rows + "item1") != null));
-			Assert.Equal(("Borin", "副团长", "61000", "离线", "Cyra"), (Host.Label(rows + "item0/nameLabel"), Host.Label(rows + "item0/postLabel"), Host.Label(rows + "item0/fightingLabel"), Host.Label(rows + "item0/onLineLabel"), Host.Label(rows + "item1/nameLabel")));
+			Assert.Equal(("Borin", "2转35级", "副团长", "61000", "离线", "Cyra"), (Host.Label(rows + "item0/nameLabel"), Host.Label(rows + "item0/lvLabel"), Host.Label(rows + "item0/postLabel"), Host.Label(rows + "item0/fightingLabel"), Host.Label(rows + "item0/onLineLabel"), Host.Label(rows + "item1/nameLabel")));
 
 			Host.Click(rows + "item1");
 			Assert.Equal("Cyra", Host.Label(Panel + "FactionMenu/nameLabel"));

@@ -55,6 +55,8 @@ public class GameServer
 				while (true)
 				{
 					TcpClient client = listener.AcceptTcpClient();
+					// Each message goes out as it is written, so the client has all of a reply at once.
+					client.NoDelay = true;
 					new Thread(() => Serve(client.GetStream())) { IsBackground = true }.Start();
 				}
 			}

@@ -124,7 +124,7 @@ namespace AssemblyCSharp
 		/// Splits a packed level: the thousands part and the remainder are shown separately, e.g.
 		/// 2035 gives 2 and 35; below 1000 only the remainder uses the second format.
 		/// </summary>
-		public string Show(int lvl){
+		public static string Show(int lvl){
 			int lv1 = lvl / 1000;
 			int lv2 = lvl % 1000;
 			if(lv1 > 0)return string.Format(LanUtil.getValue(110215),lv1,lv2);

@@ -13,6 +13,8 @@ public class MenuOpenCommand : SimpleCommand
 	private static readonly Dictionary<string, Action<ModuleParam>> modules = new Dictionary<string, Action<ModuleParam>>
 	{
 		{ "factionExpressChoose", p => FECarChooseView.GetInstance().Show() },
+		// Entering the escort event, which the game's activity screens do.
+		{ "factionExpressEnter", p => AppFacade.getInstance().SendNotification("s_FactionExpressEnter") },
 		{ "factionExpressCarWindow", p => PopupUtil.open<FECarWindow>(p) },
 		{ "factionExpressRank", p => PopupUtil.open<FECarInfoWindow>(p) },
 		{ "faction", p => PopupUtil.open<FactionWindow>(p) },
@@ -37,9 +39,10 @@ public class MenuOpenCommand : SimpleCommand
 
 	/// <summary>
 /// The modules nothing in the client opens itself: the main menu has an icon for each. The
-/// bet window opens on the server's match, so its icon asks the scheme list.
+/// bet window opens on the server's match, so its icon asks the scheme list; the escort's icon
+/// enters the event.
 /// </summary>
-	public static readonly string[] menu = { "factionExpressChoose", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
+	public static readonly string[] menu = { "factionExpressChoose", "factionExpressEnter", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
 		"peakVsSchemeList", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction", "otherPlayer", "mail" };
 
 	/// <summary>A side panel of the main screen, unless it is open.</summary>

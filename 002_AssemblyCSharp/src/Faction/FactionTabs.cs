@@ -92,7 +92,7 @@ public class MemberListCell : DragListCell
 	{
 		vo = data as MemberItemVO;
 		nameLabel.text = vo.name;
-		lvLabel.text = vo.lvl.ToString();
+		lvLabel.text = AssemblyCSharp.AuditListItem.Show(vo.lvl);
 		postLabel.text = LanUtil.getValue(vo.post == 1 ? 100639 : vo.post == 2 ? 100640 : 100641);
 		fightingLabel.text = vo.fighting.ToString();
 		onLineLabel.text = LanUtil.getValue(vo.isOnline ? 100649 : 100653);

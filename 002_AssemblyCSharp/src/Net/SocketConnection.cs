@@ -24,7 +24,8 @@ namespace GarvobexHelp.Net
 		{
 			try
 			{
-				client = new TcpClient(host, port);
+				// Requests go out as they are sent, not held back until the one before is acknowledged.
+				client = new TcpClient(host, port) { NoDelay = true };
 				new Thread(readFrames) { IsBackground = true }.Start();
 			}
 			catch (SocketException e)

@@ -1,8 +1,11 @@
 // Stand-in: auto battle lies outside these screens.
+using UnityEngine;
+
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// Stand-in for auto battle, which lies outside these screens: it holds whether it runs.
+	/// Stand-in for auto battle, which lies outside these screens: it holds whether it runs, and
+	/// says when it stops.
 	/// </summary>
 	public class HookControl
 	{
@@ -13,6 +16,7 @@ namespace AssemblyCSharp
 		public void Stop()
 		{
 			isHooking = false;
+			Debug.Log("auto battle stops");
 		}
 	}
 }
