@@ -38,10 +38,10 @@ public class MenuOpenCommand : SimpleCommand
 	};
 
 	/// <summary>
-/// The modules nothing in the client opens itself: the main menu has an icon for each. The
-/// bet window opens on the server's match, so its icon asks the scheme list; the escort's icon
-/// enters the event.
-/// </summary>
+	/// The modules nothing in the client opens itself: the main menu has an icon for each. The bet
+	/// window opens on the server's match, so its icon asks the scheme list; the escort's icon
+	/// enters the event.
+	/// </summary>
 	public static readonly string[] menu = { "factionExpressChoose", "factionExpressEnter", "factionExpressRank", "faction", "peakVsEliminate", "peakVsPromot", "peakVsInfo",
 		"peakVsSchemeList", "peakVsMyBid", "peakVsRank", "peakVsRaceResult", "peakVsOtherFaction", "otherPlayer", "mail" };
 

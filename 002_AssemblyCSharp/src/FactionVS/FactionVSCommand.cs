@@ -6,8 +6,7 @@ using Proto;
 
 /// <summary>
 /// Routes what the tournament windows send to FactionVSProxy, and opens the bet window on the
-/// match that the scheme list names; the proxy is looked up on first use
-/// and kept.
+/// match that the scheme list names; the proxy is looked up on first use and kept.
 /// </summary>
 public class FactionVSCommand : SimpleCommand
 {
