@@ -43,7 +43,7 @@ namespace Proto
 			ProtoField field;
 
 			field = m_field_list[0];
-			if (item_set != null)
+			if (item_set != null && item_set != field.object_value)
 			{
 				item_set.Dispose();
 			}

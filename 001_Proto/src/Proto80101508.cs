@@ -95,7 +95,7 @@ namespace Proto
 			ProtoField field;
 
 			field = m_field_list[0];
-			if (self_team != null)
+			if (self_team != null && self_team != field.object_value)
 			{
 				self_team.Dispose();
 			}
@@ -103,7 +103,7 @@ namespace Proto
 			field.object_value = null;
 
 			field = m_field_list[1];
-			if (attack_team != null)
+			if (attack_team != null && attack_team != field.object_value)
 			{
 				attack_team.Dispose();
 			}

@@ -51,11 +51,12 @@ namespace Proto
 			unserialize_stream(stream);
 			ProtoField field;
 
-			// Replaces the instance that reset bound with the one that was read. The slot is
-			// cleared so only illusion_select refers to it. If the slot holds no
-			// SpoorIllusionInfo, the cast gives null, and the next reset creates a fresh one.
+			// Replaces the instance that reset bound with the one that was read, disposing the old
+			// one only when the reader put another in the slot. The slot is cleared so only
+			// illusion_select refers to it. If the slot holds no SpoorIllusionInfo, the cast gives
+			// null, and the next reset creates a fresh one.
 			field = m_field_list[0];
-            if (illusion_select != null)
+            if (illusion_select != null && illusion_select != field.object_value)
             {
                 illusion_select.Dispose();
             }
