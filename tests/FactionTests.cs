@@ -44,7 +44,7 @@ public class FactionTests
 		using (Game game = Open(1))
 		{
 			Assert.Equal("点击此处输入军团公告", Host.Label(Panel + "ScrollContainer/content/introLabel"));
-			Host.Click(Panel + "ScrollContainer/content");
+			Host.Click(Panel + "ScrollContainer/content/introLabel");
 			Host.Run(0.2f);
 			Host.Type(Panel + "introInput", "   ");
 			Host.Click(Panel + "editIntroBtn");
@@ -65,7 +65,7 @@ public class FactionTests
 	[Fact]
 	public void OnlyTheLeaderRecruitsAndWaitsOutTheCooldown()
 	{
-		using (Game game = Open(1, ", \"10200007\": [{\"id\": 50200007, \"left_recruit_time\": 3}]"))
+		using (Game game = Open(1, ", \"10200007\": [{\"id\": 50200007, \"left_recruit_time\": 3}, " + Info(1, cooldown: 3) + "]"))
 		{
 			Button recruit = Host.Find(Panel + "recruitingBtn").GetComponent<Button>();
 			Host.Click(Panel + "recruitingBtn");

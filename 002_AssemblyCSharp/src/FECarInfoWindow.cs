@@ -163,12 +163,13 @@ class FECarInfoWindow : Window
     }
 
     /// <summary>
-    /// Only counts down the displayed text; nothing stops it at zero.
+    /// Only counts down the displayed text, and stops at zero.
     /// </summary>
     private void onLeftTime()
     {
         left_time--;
         timeLal.text = string.Format(LanUtil.getValue(102425),TimeTransform.getInstance().transSeconds5(left_time));
+        if (left_time <= 0) FrameTimerManager.getTimer("default").remove(onLeftTime);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ public class FactionMemberCell : MonoBehaviour {
 	private UILabel lblLvl;
 	private UILabel lblBattle;
 
-	private UISprite headIcon;
+	private UIAtlasSimpleBg headIcon;
 
 	void Start () {
 	
@@ -24,20 +24,21 @@ public class FactionMemberCell : MonoBehaviour {
 	}
 	
 	public void setData(ProtoTeamer data){
-		// Each call builds a new background and new labels on this cell.
-		initUI();
-		// The head icon is built only on the first call, so a later call with another career keeps
-		// the first icon.
-		if(headIcon==null)headIcon=UICreate.createUIAtlasSimpleBg(gameObject,UrlManager.ModuleAtlasPath("factionVS","career_f_"+data.role_career,"uiatlas"));
+		// The background and labels are built on the first call; later calls refill them.
+		if(lblName==null)initUI();
+		// The head icon is built on the first call; a later call points it at the new career.
+		string headUrl=UrlManager.ModuleAtlasPath("factionVS","career_f_"+data.role_career,"uiatlas");
+		if(headIcon==null)headIcon=UICreate.createUIAtlasSimpleBg(gameObject,headUrl);
+		else headIcon.Url=headUrl;
 		lblName.text="名称:"+data.role_name;
 		lblLvl.text="等级:"+transLvl(data.role_level);
 		lblBattle.text="战斗力:"+data.role_force;
 	}
 	
 	private string transLvl(int lvl){
-		// Levels above 1000 are split into two parts for the formatted text, so 2035 passes 2 and
+		// Levels from 1000 up are split into two parts for the formatted text, so 2035 passes 2 and
 		// 35.
-		if(lvl>1000)
+		if(lvl>=1000)
 			return string.Format(LanUtil.getValue("100362"),lvl/1000,lvl%1000);
 		else
 			return (lvl%1000)+LanUtil.getValue("100363");

@@ -69,10 +69,12 @@ public class FactionVsEliminatePanel : MonoBehaviour {
 		// Applies data that arrived before Start built the labels.
 		if(data != null)setData(data);
 
-		// The countdown only runs for enrolled teams; unenrolled ones see the alert text instead.
-		if(FactionVSData.isEnroll)InvokeRepeating("check",1.0f,1.0f);
-		else{
+		// check runs for every team, since it also keeps the icon to its scene; unenrolled teams
+		// see the alert text instead of the countdown.
+		InvokeRepeating("check",1.0f,1.0f);
+		if(!FactionVSData.isEnroll){
 			lblAlert.text = "您的战队未报名";
+			lblAlert.gameObject.SetActive(true);
 		}
 		
 	}

@@ -36,6 +36,7 @@ public class FactionVsRecordWindow : Window {
 		// This label is shown only when the reply reports the team as knocked out.
 		lblResult = UICreate.createNormalLabel(content,"您的战队已被淘汰",248,-277,230,30,24);
 		lblResult.color = Color.red;
+		lblResult.gameObject.SetActive(false);
 
 		lblRecord = new DragList(this.gameObject,new Vector4(15,-70,638,198),DragList.Horizontal,"dragList");
 		lblRecord.setCell<FactionRecordListCell>(74,627,1,1,0,0);

@@ -129,6 +129,9 @@ public class FactionWar : FactionBasePanel
 		
 		public void Clean()
 		{
+			UIPool.retrunUISprite(bg);
+			UIPool.retrunUISprite(titleBg);
+			UIPool.retrunUILabel(title);
 		}
 	}
 }

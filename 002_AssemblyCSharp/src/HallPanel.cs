@@ -135,6 +135,7 @@ public class HallPanel : FactionBasePanel {
 			if(currentItemEffect != null) {
 				GameObject.Destroy(currentItemEffect);
 				currentItemEffect = null;
+				is_first = true;
 			}
 		}
 
@@ -223,6 +224,8 @@ public class HallPanel : FactionBasePanel {
 		}
 		
 		UIPool.retrunUILabel(lvlTipsLabel);
+		lvlTipsLabel = null;
+		isInitOver = false;
 		UIPool.retrunUILabel (roleTipsText);
 	}
 }

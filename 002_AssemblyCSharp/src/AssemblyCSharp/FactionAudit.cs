@@ -456,7 +456,7 @@ public class FactionAudit : FactionBasePanel {
 		UIPool.retrunButton(autoAcceptBtn);
 		UIPool.retrunUILabel(titleLabel);
 		UIPool.retrunUILabel(autoLabel);
-		UIPool.retrunUISprite(line);
-		UIPool.retrunUISprite(bg);
+		UIPool.retrunUISprite(allBg);
+		UIPool.retrunUISprite(titleBg);
 	}
 }

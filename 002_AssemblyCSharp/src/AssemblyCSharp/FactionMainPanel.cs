@@ -169,7 +169,7 @@ namespace AssemblyCSharp
 			// The offset matches the 202x135 size with a top-left pivot: about half the width
 			// across and half the height down.
 			box.center = new Vector3(90,-70,0);
-			scontainer.content.gameObject.AddComponent<UIEventListener>().onClick = OnLabelClick;
+			introLabel.gameObject.AddComponent<UIEventListener>().onClick = OnLabelClick;
 			introLabel.transform.localPosition = new Vector3 (0, 0, 0);
 			introLabel.effectStyle = UILabel.Effect.None;
 			introLabel.fontSize = 20;
@@ -303,9 +303,10 @@ namespace AssemblyCSharp
 					recruitingBtn.FontSize  = 20;
 				}
 				// While a cooldown remains, the button stays off and OnTimer counts it down once
-				// per second. Calling setData again during the cooldown registers OnTimer again.
+				// per second. Calling setData again during the cooldown restarts that one countdown.
 				if(leftRecruitTime > 0){
 					recruitingBtn.enable = false;
+					FrameTimerManager.getTimer("default").remove(OnTimer);
 					FrameTimerManager.getTimer("default").add(1, 0,OnTimer);
 				}
 			}else{

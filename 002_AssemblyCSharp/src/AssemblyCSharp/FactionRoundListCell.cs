@@ -52,6 +52,9 @@ namespace AssemblyCSharp
 				if(state==3)lblState.text="等待比赛结果";
 			}else{
 				lblRound.text=string.Format("第{0}局",data["turns"]);
+				lblResult1.gameObject.SetActive(true);
+				lblResult2.gameObject.SetActive(true);
+				lblState.gameObject.SetActive(false);
 
 				// leftResult true means the left side won. The right column always shows the
 				// opposite result.
