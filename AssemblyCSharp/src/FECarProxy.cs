@@ -36,9 +36,9 @@ public class FECarProxy : Proxy
     {
         if (((ByteCode)data).getErrorCode() == 0)
         {
-            Proto.Proto50100645 bb = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100645)) as Proto.Proto50100645;
+            Proto.Proto50100645 res = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100645)) as Proto.Proto50100645;
 
-            FECarData.FECar = bb.car_id;
+            FECarData.FECar = res.car_id;
             AppFacade.getInstance().SendNotification("menuOpen", new ModuleParam("factionExpressCarWindow", 2, 0, null));
         }
 
@@ -57,8 +57,8 @@ public class FECarProxy : Proxy
     {
         if (((ByteCode)data).getErrorCode() == 0)
         {
-            Proto.Proto50100646 bb = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100646)) as Proto.Proto50100646;
-            AppFacade.getInstance().SendNotification("r_FECarInfo", bb.left_times);
+            Proto.Proto50100646 res = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50100646)) as Proto.Proto50100646;
+            AppFacade.getInstance().SendNotification("r_FECarInfo", res.left_times);
         }
     }
   
@@ -84,11 +84,11 @@ public class FECarProxy : Proxy
         connection.sendMsg(cmd);     
     }
 
-    private void rFactionExpressCarInfo(object obj)
+    private void rFactionExpressCarInfo(object data)
     {
-        if (((ByteCode)obj).getErrorCode() == 0)
+        if (((ByteCode)data).getErrorCode() == 0)
         {
-            Proto.Proto50400323 proto = MsgUtil.unSerialize(((ByteCode)obj).getBody(), typeof(Proto.Proto50400323)) as Proto.Proto50400323;
+            Proto.Proto50400323 proto = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto.Proto50400323)) as Proto.Proto50400323;
             
             // The same reply serves two actions: walking to a guild picked from the ranking, or
             // marking the player's escort vehicle.

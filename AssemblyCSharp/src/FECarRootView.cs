@@ -71,15 +71,15 @@ public class FECarRootView : MonoBehaviour
     /// </summary>
     private void OnButtonClick(GameObject obj)
     {
-        bool flag = false;
+        bool anySelected = false;
         foreach (FECarDetailView view in carList)
         {
             if (view.selectBox.Selected)
             {
-                flag = true;
+                anySelected = true;
             }
         }
-        if (flag)
+        if (anySelected)
         {
             AppFacade.getInstance().SendNotification("s_FEChooseCar", (int)selectType);
         }

@@ -9,7 +9,7 @@ using AssemblyCSharp;
 /// </summary>
 public class FactionVsRecordWindow : Window {
 
-	private DragList lblRecord;
+	private DragList lstRecord;
 	private UILabel lblResult;
 	private FactionVsRecordMediator mediator;
 	
@@ -38,10 +38,10 @@ public class FactionVsRecordWindow : Window {
 		lblResult.color = Color.red;
 		lblResult.gameObject.SetActive(false);
 
-		lblRecord = new DragList(this.gameObject,new Vector4(15,-70,638,198),DragList.Horizontal,"dragList");
-		lblRecord.setCell<FactionRecordListCell>(74,627,1,1,0,0);
-		lblRecord.setLocation(308,-140);
-		lblRecord.depth = PopupUtil.z + 1;
+		lstRecord = new DragList(this.gameObject,new Vector4(15,-70,638,198),DragList.Horizontal,"dragList");
+		lstRecord.setCell<FactionRecordListCell>(74,627,1,1,0,0);
+		lstRecord.setLocation(308,-140);
+		lstRecord.depth = PopupUtil.z + 1;
 
 		AppFacade.getInstance().SendNotification("sPeakMyRecord");
 	}
@@ -60,9 +60,9 @@ public class FactionVsRecordWindow : Window {
 	public void setData(Proto.Proto50101520 data){
 		List<object> list = new List<object>();
 		for (int i = 0; i < data.military_exploits_list.Count;i++)list.Add (data.military_exploits_list[i]);
-		lblRecord.setListData(list);
+		lstRecord.setListData(list);
 		// Scrolling is only enabled above 6 rows, which is what fits in the visible list.
-		lblRecord.dragable(list.Count > 6);
+		lstRecord.dragable(list.Count > 6);
 		lblResult.gameObject.SetActive(data.is_knockout == 1);
 	}
 	

@@ -111,9 +111,9 @@ public class HallPanel : FactionBasePanel {
 	
 	private int _hasSalary = -1;
 
-	public void ShowSalary(bool b){
+	public void ShowSalary(bool visible){
 		if(currentItemEffect != null)
-			currentItemEffect.gameObject.SetActive (b);
+			currentItemEffect.gameObject.SetActive (visible);
 	}
 		
 	private bool is_first=true;

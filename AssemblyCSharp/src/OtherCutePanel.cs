@@ -245,8 +245,8 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         // spacing must change together with them.
         for (int i = 0; i < 6; i++)
         {
-            UIAtlasSimpleBg temp = UICreate.createUIAtlasSimpleBg(currentProperty.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), 0, 60 - i * 32, 308, 29);
-            temp.setDepth(2);
+            UIAtlasSimpleBg rowBg = UICreate.createUIAtlasSimpleBg(currentProperty.gameObject, UrlManager.ModuleAtlasPath("pet", "textbg"), 0, 60 - i * 32, 308, 29);
+            rowBg.setDepth(2);
         }
 		UILabel _shuxing = UICreate.createLabel(currentProperty.gameObject, LanUtil.getValue(110519), -40, 98, 100, 30);
 		_shuxing.effectStyle = UILabel.Effect.None;
@@ -615,12 +615,12 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
     }
 
     ///设置面板信息
-    public void setDataInfo(Proto50100031 obj)
+    public void setDataInfo(Proto50100031 info)
     {
-        aptitudeLab.text = LanUtil.getValue(100390) + obj.ability;
-        growUpLab.text = LanUtil.getValue(100391) + obj.growth;
-        lvlLab.text = obj.beast_level + LanUtil.getValue(100660);
-        capabilitylab.text = LanUtil.getValue(100392) + obj.beast_force;
+        aptitudeLab.text = LanUtil.getValue(100390) + info.ability;
+        growUpLab.text = LanUtil.getValue(100391) + info.growth;
+        lvlLab.text = info.beast_level + LanUtil.getValue(100660);
+        capabilitylab.text = LanUtil.getValue(100392) + info.beast_force;
 
         List<object> growUpConfigData = JsonUtil.getMiniObject(growUpData, "aptitude") as List<object>;
         int total = growUpConfigData.Count;//总共要遍历的次数；
@@ -629,9 +629,9 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         // tier met, the name label keeps its previous text.
         for (int i = 5; i >= 0; i--)
         {
-            if ((int)obj.ability >= JsonUtil.getInt(growUpData, "aptitude." + i))
+            if ((int)info.ability >= JsonUtil.getInt(growUpData, "aptitude." + i))
             {
-                petNameLab.text = nameColor[i] + obj.beast_name;
+                petNameLab.text = nameColor[i] + info.beast_name;
                 break;
             }
         }
@@ -639,11 +639,11 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         // Each skill cell gets its skill entry, the pet level and its own index in skill_set,
         // under the keys "listdata", "beastLvl" and "currentIndex".
         List<object> skillData = new List<object>();
-        for (int i = 0; i < obj.skill_set.Count; i++)
+        for (int i = 0; i < info.skill_set.Count; i++)
         {
             Hashtable hs = new Hashtable();
-            hs["listdata"] = obj.skill_set[i];
-            hs["beastLvl"] = obj.beast_level;
+            hs["listdata"] = info.skill_set[i];
+            hs["beastLvl"] = info.beast_level;
             hs["currentIndex"] = i;
             skillData.Add(hs);
         }
@@ -652,33 +652,33 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         // A soul value N spreads over 8 stars. The first N % 8 stars use tier N / 8 + 1 and the
         // rest use tier N / 8. Example: N = 19 gives 3 stars of petSoulStar3 and 5 of
         // petSoulStar2. N = 16 gives all 8 at petSoulStar2.
-        string sb = "petSoulStar";
+        string starSprite = "petSoulStar";
         for (int i = 0; i < 8; i++)
         {
-            if (i < obj.sky_soul % 8)
+            if (i < info.sky_soul % 8)
             {
-                skyStarList[i].spriteName = sb + (obj.sky_soul / 8 + 1);
+                skyStarList[i].spriteName = starSprite + (info.sky_soul / 8 + 1);
             }
             else
             {
-                skyStarList[i].spriteName = sb + (obj.sky_soul / 8);
+                skyStarList[i].spriteName = starSprite + (info.sky_soul / 8);
             }
 
-            if (i < obj.earth_soul % 8)
+            if (i < info.earth_soul % 8)
             {
-                landStarList[i].spriteName = sb + (obj.earth_soul / 8 + 1);
+                landStarList[i].spriteName = starSprite + (info.earth_soul / 8 + 1);
             }
             else
             {
-                landStarList[i].spriteName = sb + (obj.earth_soul / 8);
+                landStarList[i].spriteName = starSprite + (info.earth_soul / 8);
             }
-            if (i < obj.life_soul % 8)
+            if (i < info.life_soul % 8)
             {
-                lifeStarList[i].spriteName = sb + (obj.life_soul / 8 + 1);
+                lifeStarList[i].spriteName = starSprite + (info.life_soul / 8 + 1);
             }
             else
             {
-                lifeStarList[i].spriteName = sb + (obj.life_soul / 8);
+                lifeStarList[i].spriteName = starSprite + (info.life_soul / 8);
             }
             // Stars are re-enabled on every call, because an earlier call with a zero soul may
             // have hidden them.
@@ -687,43 +687,43 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
             lifeStarList[i].gameObject.SetActive(true);
 
             // A soul of 0 or less hides its whole star row; the text below is shown in its place.
-            if (obj.sky_soul <= 0)
+            if (info.sky_soul <= 0)
             {
                 skyStarList[i].gameObject.SetActive(false);
             }
-            if (obj.earth_soul <= 0)
+            if (info.earth_soul <= 0)
             {
                 landStarList[i].gameObject.SetActive(false);
             }
-            if (obj.life_soul <= 0)
+            if (info.life_soul <= 0)
             {
                 lifeStarList[i].gameObject.SetActive(false);
             }
         }
 
-        skySoulText.gameObject.SetActive(obj.sky_soul <= 0 ? true : false);
-        landSoulText.gameObject.SetActive(obj.earth_soul <= 0 ? true : false);
-        lifeSoulText.gameObject.SetActive(obj.life_soul <= 0 ? true : false);
+        skySoulText.gameObject.SetActive(info.sky_soul <= 0 ? true : false);
+        landSoulText.gameObject.SetActive(info.earth_soul <= 0 ? true : false);
+        lifeSoulText.gameObject.SetActive(info.life_soul <= 0 ? true : false);
 
-        gongjiLab.text = obj.attack.ToString();
-        mingzhongLab.text = obj.hit.ToString();
-        baojiLab.text = obj.crit.ToString();
+        gongjiLab.text = info.attack.ToString();
+        mingzhongLab.text = info.hit.ToString();
+        baojiLab.text = info.crit.ToString();
         // Growth bonuses are read by the growth value as a key: "<growth>.property.0" for attack,
         // ".1" for hit and ".2" for crit.
-        gongjiGrowAdd.text = JsonUtil.getInt(growUpData, obj.growth + ".property.0").ToString();
-        mingzhongGrowAdd.text = JsonUtil.getInt(growUpData, obj.growth + ".property.1").ToString();
-        baojiGrowAdd.text = JsonUtil.getInt(growUpData, obj.growth + ".property.2").ToString();
+        gongjiGrowAdd.text = JsonUtil.getInt(growUpData, info.growth + ".property.0").ToString();
+        mingzhongGrowAdd.text = JsonUtil.getInt(growUpData, info.growth + ".property.1").ToString();
+        baojiGrowAdd.text = JsonUtil.getInt(growUpData, info.growth + ".property.2").ToString();
 
         // Soul bonus columns: attack shows sky_value, hit shows life_value and crit shows
         // earth_value.
-        gongjiSoulAdd.text = obj.sky_value.ToString();
-        mingzhongSoulAdd.text = obj.life_value.ToString();
-        baojiSoulAdd.text = obj.earth_value.ToString();
+        gongjiSoulAdd.text = info.sky_value.ToString();
+        mingzhongSoulAdd.text = info.life_value.ToString();
+        baojiSoulAdd.text = info.earth_value.ToString();
 
         ///右面板信息添加
-        Dictionary<string, object> currentData = JsonUtil.getMiniObject(m_mountData, obj.mount_grade.ToString()) as Dictionary<string, object>;
+        Dictionary<string, object> currentData = JsonUtil.getMiniObject(m_mountData, info.mount_grade.ToString()) as Dictionary<string, object>;
         m_lvlLab.text = JsonUtil.getString(currentData, "name") + "" ;
-        m_nameLab.text = JsonUtil.getString(m_mountData, obj.mount_shape.ToString() + ".name") + "";
+        m_nameLab.text = JsonUtil.getString(m_mountData, info.mount_shape.ToString() + ".name") + "";
         // The list must hold at least 8 values, read by index 0 to 7. Only index 0, speed, is
         // shown as a percentage.
         List<object> dataSource = currentData["currentProperty"] as List<object>;
@@ -738,13 +738,13 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
 
         // Same model as last time: no reload, the animator is just reset to action 0. This relies
         // on the earlier load having completed and set petModel.
-        if (petModelName == JsonUtil.getString(petData, obj.beast_sort.ToString() + ".modelID"))
+        if (petModelName == JsonUtil.getString(petData, info.beast_sort.ToString() + ".modelID"))
         {
             petModel.GetComponent<Animator>().SetInteger("action", 0);
         }
         else
         {
-            petModelName = JsonUtil.getString(petData, obj.beast_sort.ToString() + ".modelID");
+            petModelName = JsonUtil.getString(petData, info.beast_sort.ToString() + ".modelID");
             // A changed model name triggers an async load. The name is updated first because
             // loadPetComplete reads it to pick the asset from the bundle.
             LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(petModelName, "mounts"), loadPetComplete
@@ -753,13 +753,13 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
 
         // The mount model name is the shape id itself, unlike the pet, whose model comes from
         // petData.
-        if (mountModelName == obj.mount_shape.ToString())
+        if (mountModelName == info.mount_shape.ToString())
         {
             mountModel.GetComponent<Animator>().SetInteger("action", 0);
         }
         else
         {
-            mountModelName = obj.mount_shape.ToString();
+            mountModelName = info.mount_shape.ToString();
 
             LoadManager.getInstance().LoadSceneUnity3d(UrlManager.ModelPath(mountModelName, "mounts"), loadMountComplete
                     , null, null, null, 2);

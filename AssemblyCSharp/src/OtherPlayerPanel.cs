@@ -190,11 +190,11 @@ public class OtherPlayerPanel : MonoBehaviour,ITabbed
         forceAce.transform.localPosition = new Vector3(172-62, -52+1);
 
         //第二个类,信息面板
-        GameObject gameO = new GameObject();
-        infoPanel = gameO.AddComponent<OtherPlayerInfoPanel>();
-        gameO.name = "otherPlayerInfoPanel";
-        gameO.layer = content.layer;
-        gameO.transform.parent = content.transform;
+        GameObject infoPanelObject = new GameObject();
+        infoPanel = infoPanelObject.AddComponent<OtherPlayerInfoPanel>();
+        infoPanelObject.name = "otherPlayerInfoPanel";
+        infoPanelObject.layer = content.layer;
+        infoPanelObject.transform.parent = content.transform;
         infoPanel.gameObject.transform.localPosition = new Vector3(-14, -66, 0);
         infoPanel.imageType = 7;
         luckyText = UICreate.createYellowLabel1(propertyGroup, "", 757, -479, 100, 30, 20);
@@ -403,9 +403,9 @@ public class SkillPreview
     private UILabel skillLevel;
     private UISprite skillNameBg;
 
-    public SkillPreview(GameObject p, int skill_id, int skill_lvl,int x=0, int y=0)
+    public SkillPreview(GameObject parent, int skill_id, int skill_lvl,int x=0, int y=0)
     {
-        GameObject @base = UICreate.createGameObject(p, x, y, 0);
+        GameObject @base = UICreate.createGameObject(parent, x, y, 0);
         @base.name = "skill" + skill_id;
         skillIcon = UICreate.createUIAtlasSimpleBg(@base, UrlManager.ModuleAtlasPath("toolIcon", skill_id.ToString(), "uiatlas"), 0f, 0f, 74, 74, 0f);
         skillIcon.depth = 2;

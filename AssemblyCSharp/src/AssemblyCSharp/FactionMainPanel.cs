@@ -329,9 +329,9 @@ namespace AssemblyCSharp
 		public void rMemberList (Hashtable ht)
 		{
 			GameObject g = tabbed.getPanelByIndex (1);
-			MemberManagerPanel hall = g.GetComponent<MemberManagerPanel> ();
-			if (hall != null) {
-				hall.setData (ht);
+			MemberManagerPanel manager = g.GetComponent<MemberManagerPanel> ();
+			if (manager != null) {
+				manager.setData (ht);
 			}
 
 		}
@@ -342,9 +342,9 @@ namespace AssemblyCSharp
 		public void showMenu(MemberItemVO vo){
 
 			if (menuPanel == null && FactionUtil.isLeaderOrAssistant ()) {
-				GameObject obj = new GameObject ();
-				menuPanel = obj.AddComponent<FactionMenu> ();
-				obj.transform.parent = this.gameObject.transform;
+				GameObject menuObject = new GameObject ();
+				menuPanel = menuObject.AddComponent<FactionMenu> ();
+				menuObject.transform.parent = this.gameObject.transform;
 				menuPanel.setLocation (555, -160, -10);
 				menuPanel.name = "FactionMenu";
 				menuPanel.transform.localScale = new Vector3 (1, 1, 1);

@@ -361,11 +361,11 @@ namespace AssemblyCSharp
 			Proto80101501 res = MsgUtil.unSerialize(((ByteCode)data).getBody(), typeof(Proto80101501)) as Proto80101501;
 
 			//恢复icon
-			Hashtable _iconOBJ = new Hashtable();
+			Hashtable iconEntry = new Hashtable();
 			// Type 2 puts back the team icon in TeamUtil.iconList; a new entry is added on each
 			// push.
-			_iconOBJ["type"] = 2;
-			TeamUtil.iconList.Add(_iconOBJ);
+			iconEntry["type"] = 2;
+			TeamUtil.iconList.Add(iconEntry);
 
 			IconVo vo = new IconVo ();
 			vo.type = IconPanel.ICON_TEAM;
@@ -439,12 +439,12 @@ namespace AssemblyCSharp
 		}
 
 		//会战结果列表
-        public void getCombatResultList(int turns, long teamId, long teamId2)
+        public void getCombatResultList(int turns, long leftTeamId, long rightTeamId)
 		{
 			Proto10101519 req = new Proto10101519();
 			req.promot_turns = turns; //晋级轮次
-			req.left_team_id = teamId;
-			req.right_team_id = teamId2;
+			req.left_team_id = leftTeamId;
+			req.right_team_id = rightTeamId;
 				
 			con.sendMsg<Proto10101519> (req);	
 		}
