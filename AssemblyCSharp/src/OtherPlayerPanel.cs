@@ -683,8 +683,7 @@ public class MailDataCenter
         {
             if (allMail[i].mail_id == mailID)
             {
-                // 0 is written directly here to mean "no attachment".
-                allMail[i].has_attach = 0;
+                allMail[i].has_attach = (int)MailAttachEnum.NoAttach;
                 allMail[i].has_read = (int)MailReadEnum.HaveRead;
                 break;
             }
@@ -726,7 +725,7 @@ public class MailDataCenter
         {
             if (allMail[i].has_attach == (int)MailAttachEnum.HaveAttach)
             {
-                allMail[i].has_attach = 0;
+                allMail[i].has_attach = (int)MailAttachEnum.NoAttach;
                 allMail[i].has_read = (int)MailReadEnum.HaveRead;
 
             }
