@@ -43,7 +43,7 @@ public class FECarDetailView : MonoBehaviour
     /// </summary>
     private void OnSelectBoxClick(bool state)
     {
-        if (OnCarViewSelected != null && state == true)
+        if (OnCarViewSelected != null && state)
         {
             OnCarViewSelected(CarType, state);
         }

@@ -26,7 +26,7 @@ class FECarInfoListCell : DragListCell
         base.createChildren();
 
         boadSprite = UICreate.createUISprite(this.gameObject, "defaultBaseboard13", 80+100, 18);
-        boadSprite.GetComponent <UISprite>().SetDimensions(540f, 40f);
+        boadSprite.SetDimensions(540f, 40f);
 
         boadSprite.name = "boadSprite";
         gameObject.AddComponent<BoxCollider>().size = new Vector3(540, 40, 0);
@@ -65,14 +65,13 @@ class FECarInfoListCell : DragListCell
     {
         infovo = data as FECarInfoListVO;
 
-        Color co;
         if (infovo.item_name == PlayerData.getInstance().data.factionVo.name)
         {
-            rankLabel.color = pointLabel.color = nameLabel.color = co = Color.green;
+            rankLabel.color = pointLabel.color = nameLabel.color = Color.green;
         }
         else
         {
-            rankLabel.color = pointLabel.color = nameLabel.color = co = Color.white;
+            rankLabel.color = pointLabel.color = nameLabel.color = Color.white;
         }
 
         rankLabel.text = "" + infovo.item_rank;

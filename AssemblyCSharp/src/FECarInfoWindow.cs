@@ -149,7 +149,7 @@ class FECarInfoWindow : Window
         }
         else
         {
-            timeLal.text = (LanUtil.getValue(102431));
+            timeLal.text = LanUtil.getValue(102431);
             config = ActivityConfig.getConfig();
             currConfig = JsonUtil.getMiniObject(config, "100000020") as Dictionary<string, object>;
             startTime = JsonUtil.getMiniObject(currConfig, "start_time") as List<object>;

@@ -113,9 +113,7 @@ public class FECarRootView : MonoBehaviour
             return;
         for (int i = 0, count = carList.Count; i < count; ++i)
         {
-            FECarDetailView item = carList[i];
-            item.DestroySubviews();
-            item = null;
+            carList[i].DestroySubviews();
         }
     }
     

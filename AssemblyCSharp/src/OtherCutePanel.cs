@@ -629,7 +629,7 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         // tier met, the name label keeps its previous text.
         for (int i = 5; i >= 0; i--)
         {
-            if ((int)info.ability >= JsonUtil.getInt(growUpData, "aptitude." + i))
+            if (info.ability >= JsonUtil.getInt(growUpData, "aptitude." + i))
             {
                 petNameLab.text = nameColor[i] + info.beast_name;
                 break;
@@ -701,9 +701,9 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
             }
         }
 
-        skySoulText.gameObject.SetActive(info.sky_soul <= 0 ? true : false);
-        landSoulText.gameObject.SetActive(info.earth_soul <= 0 ? true : false);
-        lifeSoulText.gameObject.SetActive(info.life_soul <= 0 ? true : false);
+        skySoulText.gameObject.SetActive(info.sky_soul <= 0);
+        landSoulText.gameObject.SetActive(info.earth_soul <= 0);
+        lifeSoulText.gameObject.SetActive(info.life_soul <= 0);
 
         gongjiLab.text = info.attack.ToString();
         mingzhongLab.text = info.hit.ToString();
@@ -779,7 +779,7 @@ public class OtherCutePanel : MonoBehaviour, ITabbed
         petModel.transform.localScale = new Vector3(1, 1, 1);
 		// z of -100 puts the model in front of the UI layers. The yaw of 130 turns it toward the
 		// viewer.
-		petModel.transform.localPosition = new Vector3(84, -330, -100); ;
+		petModel.transform.localPosition = new Vector3(84, -330, -100);
 		petModel.transform.eulerAngles = new Vector3(0, 130, 0);
         LoadManager.getInstance().removeResource(param.url);
     }

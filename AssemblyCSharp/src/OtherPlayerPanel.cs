@@ -575,9 +575,8 @@ public class MailDataCenter
 
         int length = mailList.Count;
 
-        defaultSort dsd = new defaultSort();
         // Sorts the caller's list in place, newest first.
-        mailList.Sort(dsd);
+        mailList.Sort(new defaultSort());
         for (int i = 0; i < length; ++i)
         {
             if (mailList[i].has_read == (int)MailReadEnum.HaveRead)
@@ -592,8 +591,7 @@ public class MailDataCenter
 
         allMail.AddRange(noRead);
 
-        defaultSortHaveRead dsdhr = new defaultSortHaveRead();
-        haveRead.Sort(dsdhr);
+        haveRead.Sort(new defaultSortHaveRead());
         allMail.AddRange(haveRead);
     }
 
@@ -795,8 +793,7 @@ public class MailDataCenter
 
         int length = allMail.Count;
 
-        defaultSort dsd = new defaultSort();
-        allMail.Sort(dsd);
+        allMail.Sort(new defaultSort());
 
         for (int i = 0; i < length; ++i)
         {

@@ -297,27 +297,27 @@ public class FactionAudit : FactionBasePanel {
 	//审核列表下一页回调
 	private void nextPageCallBack() {
 		// Already on the last page: show a notice and send no request.
-		if (!(currentPage < totalPages)) {
+		if (currentPage >= totalPages) {
 			OperateAlert.getInstance().show(LanUtil.getValue(104842));
 			return;
 		}
 
 		currentPage++;
 		// Clamp so the requested page never exceeds totalPages.
-		if (!(currentPage < totalPages)) currentPage = totalPages;
+		if (currentPage >= totalPages) currentPage = totalPages;
 		AppFacade.getInstance ().SendNotification ("sFactionAudit", currentPage);
 	}
 
 	//审核列表上一页回调
 	private void lastPageCallBack() {
 		// Already on the first page: show a notice and send no request.
-		if (!(currentPage > 1)) {
+		if (currentPage <= 1) {
 			OperateAlert.getInstance().show(LanUtil.getValue(104827));
 			return;
 		}
 
 		currentPage--;
-		if (!(currentPage > 1)) currentPage = 1;
+		if (currentPage <= 1) currentPage = 1;
 		AppFacade.getInstance ().SendNotification ("sFactionAudit", currentPage);
 	}
 	
